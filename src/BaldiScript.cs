@@ -1,0 +1,90 @@
+using UnityEngine;
+using UnityEngine.AI;
+
+public class BaldiScript : MonoBehaviour
+{
+    private NavMeshAgent agent;
+    private float currentPriority;
+
+    public bool HeadphonesOn;
+    public bool antiHearing;
+    public float antiHearingTime;
+
+    public bool CoveredInJuice;
+    public float JuiceTime;
+    public bool AppleEating;
+
+    public Transform IvyTeleportPlace;
+    public Transform BaldiPartyStandPlace;
+
+    void Start()
+    {
+        agent = GetComponent<NavMeshAgent>();
+    }
+
+    void Update()
+    {
+        if (antiHearingTime > 0f)
+        {
+            antiHearingTime -= 1f * Time.deltaTime;
+        }
+        else
+        {
+            antiHearing = false;
+        }
+
+        // The juice holds him still until JuiceTime runs out.
+        if (JuiceTime > 0f)
+        {
+            JuiceTime -= 1f * Time.deltaTime;
+            agent.isStopped = true;
+        }
+        else if (CoveredInJuice)
+        {
+            CoveredInJuice = false;
+            agent.isStopped = false;
+        }
+
+        // Once he reaches what he heard, any sound counts again.
+        if ((transform.position - agent.destination).magnitude <= 0f)
+        {
+            currentPriority = 0f;
+        }
+    }
+
+    /// <summary>
+    /// He walks to a sound at least as important as the one he is following, unless he wears
+    /// headphones or is muffled.
+    /// </summary>
+    public void Hear(Vector3 soundLocation, float priority)
+    {
+        if (!HeadphonesOn & !antiHearing && priority >= currentPriority)
+        {
+            agent.SetDestination(soundLocation);
+            currentPriority = priority;
+        }
+    }
+
+    public void ActivateAntiHearing(float t)
+    {
+        antiHearing = true;
+        antiHearingTime = t;
+    }
+
+    public void JuiceBottle()
+    {
+        CoveredInJuice = true;
+        JuiceTime = 10f;
+        agent.isStopped = true;
+    }
+
+    public void IvyTeleport()
+    {
+        agent.Warp(IvyTeleportPlace.position);
+    }
+
+    public void BaldiGoParty()
+    {
+        agent.SetDestination(BaldiPartyStandPlace.position);
+    }
+}

@@ -1,0 +1,175 @@
+// Stand-in for the Unity engine: box colliders, raycasts, trigger messages, rigidbodies and nav agents.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public enum QueryTriggerInteraction { UseGlobal, Ignore, Collide }
+
+    /// <summary>A box of <c>size</c> around its object's position plus <c>center</c>.</summary>
+    public class Collider : Component
+    {
+        public bool enabled { get; set; } = true;
+        public bool isTrigger { get; set; }
+        public Vector3 center;
+        public Vector3 size = Vector3.one;
+
+        internal bool live => enabled && gameObject.activeInHierarchy;
+        internal Vector3 min => transform.position + center - size / 2;
+        internal Vector3 max => transform.position + center + size / 2;
+    }
+
+    public class BoxCollider : Collider { }
+    public class MeshCollider : Collider { }
+
+    public struct RaycastHit
+    {
+        public Collider collider { get; internal set; }
+        public Vector3 point { get; internal set; }
+        public float distance { get; internal set; }
+        public Transform transform => collider?.transform;
+    }
+
+    public class Rigidbody : Component
+    {
+        public Vector3 velocity { get; set; }
+    }
+
+    public static class Physics
+    {
+        public const int DefaultRaycastLayers = ~(1 << 2);
+        static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo) =>
+            Raycast(ray.origin, ray.direction, out hitInfo, Mathf.Infinity);
+
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance,
+            int layerMask = DefaultRaycastLayers, QueryTriggerInteraction queryTriggerInteraction = QueryTriggerInteraction.UseGlobal)
+        {
+            hitInfo = default;
+            Vector3 d = direction.normalized;
+            float best = maxDistance;
+            foreach (Collider c in Colliders())
+            {
+                if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
+                if (c.isTrigger && queryTriggerInteraction == QueryTriggerInteraction.Ignore) continue;
+                float t = Enter(c, origin, d);
+                if (t >= 0f && t <= best)
+                {
+                    best = t;
+                    hitInfo = new RaycastHit { collider = c, distance = t, point = origin + d * t };
+                }
+            }
+            return hitInfo.collider != null;
+        }
+
+        // Distance at which the ray enters the box, or -1. A ray that starts inside a box misses it, as in Unity.
+        static float Enter(Collider c, Vector3 o, Vector3 d)
+        {
+            float near = 0f, far = float.PositiveInfinity;
+            float[] origin = { o.x, o.y, o.z }, dir = { d.x, d.y, d.z };
+            Vector3 lo = c.min, hi = c.max;
+            float[] low = { lo.x, lo.y, lo.z }, high = { hi.x, hi.y, hi.z };
+            bool inside = true;
+            for (int i = 0; i < 3; i++)
+            {
+                if (origin[i] < low[i] || origin[i] > high[i]) inside = false;
+                if (dir[i] == 0f)
+                {
+                    if (origin[i] < low[i] || origin[i] > high[i]) return -1f;
+                    continue;
+                }
+                float a = (low[i] - origin[i]) / dir[i], b = (high[i] - origin[i]) / dir[i];
+                near = System.Math.Max(near, System.Math.Min(a, b));
+                far = System.Math.Min(far, System.Math.Max(a, b));
+            }
+            return inside || near > far ? -1f : near;
+        }
+
+        static List<Collider> Colliders() =>
+            PlayerLoop.objects.SelectMany(g => g.components).OfType<Collider>().Where(c => c.live).ToList();
+
+        static bool Overlap(Collider a, Collider b)
+        {
+            Vector3 a0 = a.min, a1 = a.max, b0 = b.min, b1 = b.max;
+            return a0.x <= b1.x && b0.x <= a1.x && a0.y <= b1.y && b0.y <= a1.y && a0.z <= b1.z && b0.z <= a1.z;
+        }
+
+        /// <summary>One fixed step: bodies and agents move, then trigger messages go to both objects.</summary>
+        internal static void Step(float dt)
+        {
+            foreach (GameObject g in PlayerLoop.objects.Where(g => g.activeInHierarchy).ToList())
+            {
+                Rigidbody body = g.GetComponent<Rigidbody>();
+                if (body != null) g.transform.position += body.velocity * dt;
+                g.GetComponent<AI.NavMeshAgent>()?.Move(dt);
+            }
+
+            List<Collider> all = Colliders();
+            var now = new HashSet<(Collider, Collider)>();
+            foreach (Collider a in all.Where(c => c.isTrigger))
+                foreach (Collider b in all)
+                    if (b.gameObject != a.gameObject && !now.Contains((b, a)) && Overlap(a, b)) now.Add((a, b));
+            foreach ((Collider a, Collider b) in now)
+            {
+                string message = touching.Contains((a, b)) || touching.Contains((b, a)) ? "OnTriggerStay" : "OnTriggerEnter";
+                PlayerLoop.Send(a.gameObject, message, b);
+                PlayerLoop.Send(b.gameObject, message, a);
+            }
+            foreach ((Collider a, Collider b) in touching)
+                if (!now.Contains((a, b)) && !now.Contains((b, a)) && a.live && b.live)
+                {
+                    PlayerLoop.Send(a.gameObject, "OnTriggerExit", b);
+                    PlayerLoop.Send(b.gameObject, "OnTriggerExit", a);
+                }
+            touching = now;
+        }
+    }
+}
+
+namespace UnityEngine.AI
+{
+    /// <summary>Walks straight to its destination at <c>speed</c>, arriving exactly on the point.</summary>
+    public class NavMeshAgent : Behaviour
+    {
+        Vector3 target;
+        bool hasTarget;
+
+        public float speed { get; set; } = 3.5f;
+        public bool isStopped { get; set; }
+        public Vector3 velocity { get; private set; }
+
+        public Vector3 destination
+        {
+            get => hasTarget ? target : transform.position;
+            set => SetDestination(value);
+        }
+
+        public bool SetDestination(Vector3 point)
+        {
+            target = point;
+            hasTarget = true;
+            return true;
+        }
+
+        public bool Warp(Vector3 point)
+        {
+            transform.position = point;
+            hasTarget = false;
+            velocity = Vector3.zero;
+            return true;
+        }
+
+        internal void Move(float dt)
+        {
+            Vector3 from = transform.position;
+            if (enabled && hasTarget && !isStopped)
+            {
+                Vector3 way = target - from;
+                float step = speed * dt;
+                transform.position = way.magnitude <= step ? target : from + way.normalized * step;
+            }
+            velocity = (transform.position - from) / dt;
+        }
+    }
+}
