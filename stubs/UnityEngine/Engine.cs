@@ -171,6 +171,9 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
+
+        /// <summary>The scene's top objects, active or not.</summary>
+        public GameObject[] GetRootGameObjects() => PlayerLoop.objects.FindAll(g => g.transform.parent == null).ToArray();
     }
 
     public enum LoadSceneMode { Single, Additive }

@@ -26,12 +26,13 @@ namespace UnityEngine
         {
             if (obj is GameObject g) g.Remove();
             else if (obj is Component c && !(c is Transform)) c.gameObject.components.Remove(c);
+            PlayerLoop.changed = true;
         }
 
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
 
         public static T[] FindObjectsOfType<T>() where T : Object =>
-            PlayerLoop.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToArray();
+            PlayerLoop.All<T>().Where(c => (c as Component).gameObject.activeInHierarchy).ToArray();
 
         public override string ToString() => name;
     }
@@ -55,6 +56,7 @@ namespace UnityEngine
             transform = new Transform { gameObject = this };
             components.Add(transform);
             if (inScene) PlayerLoop.objects.Add(this);
+            PlayerLoop.changed = true;
         }
 
         public bool activeSelf => active;
@@ -62,11 +64,17 @@ namespace UnityEngine
         public void SetActive(bool value) { active = value; }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
-        public T AddComponent<T>() where T : Component, new()
+        public T AddComponent<T>() where T : Component, new() => (T)AddComponent(typeof(T));
+
+        public Component AddComponent(Type type)
         {
-            T c = new T { gameObject = this };
+            Component c = (Component)Activator.CreateInstance(type);
+            c.gameObject = this;
             components.Add(c);
+            PlayerLoop.changed = true;
             return c;
         }
 
@@ -96,6 +104,7 @@ namespace UnityEngine
                 Component copy = c.Clone();
                 copy.gameObject = g;
                 g.components.Add(copy);
+                PlayerLoop.changed = true;
             }
             foreach (Transform child in transform.children.ToList()) child.gameObject.Copy(g.transform);
             return g;
@@ -105,6 +114,7 @@ namespace UnityEngine
         {
             destroyed = true;
             PlayerLoop.objects.Remove(this);
+            PlayerLoop.changed = true;
             foreach (Transform child in transform.children.ToList()) child.gameObject.Remove();
             transform.SetParent(null);
         }
@@ -173,6 +183,8 @@ namespace UnityEngine
         public void LookAt(Transform target) => LookAt(target.position);
 
         public Transform Find(string childName) => children.FirstOrDefault(c => c.name == childName);
+        public int childCount => children.Count;
+        public Transform GetChild(int index) => children[index];
     }
 
     public class Coroutine
@@ -199,6 +211,8 @@ namespace UnityEngine
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
         static float fixedTime;
+        internal static bool changed = true;
+        static readonly Dictionary<Type, object> gathered = new Dictionary<Type, object>();
         static int frame;
 
         public static void RunFrame(float deltaTime)
@@ -224,6 +238,7 @@ namespace UnityEngine
             SendAll("LateUpdate");
             Input.EndFrame();
             SceneManagement.SceneManager.LoadPending();
+            StartScripts();
         }
 
         internal static void Clear()
@@ -231,10 +246,23 @@ namespace UnityEngine
             foreach (GameObject g in objects.ToList()) g.destroyed = true;
             objects.Clear();
             coroutines.Clear();
+            changed = true;
         }
 
-        static IEnumerable<MonoBehaviour> Scripts() =>
-            objects.ToList().SelectMany(g => g.components.ToList()).OfType<MonoBehaviour>();
+        /// <summary>Every component of a type in the scene, gathered again only after a change.</summary>
+        internal static List<T> All<T>()
+        {
+            if (changed)
+            {
+                gathered.Clear();
+                changed = false;
+            }
+            if (!gathered.TryGetValue(typeof(T), out object list))
+                gathered[typeof(T)] = list = objects.SelectMany(g => g.components).OfType<T>().ToList();
+            return (List<T>)list;
+        }
+
+        static List<MonoBehaviour> Scripts() => All<MonoBehaviour>();
 
         static void StartScripts()
         {

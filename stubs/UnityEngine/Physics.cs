@@ -49,9 +49,9 @@ namespace UnityEngine
             hitInfo = default;
             Vector3 d = direction.normalized;
             float best = maxDistance;
-            foreach (Collider c in Colliders())
+            foreach (Collider c in PlayerLoop.All<Collider>())
             {
-                if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
+                if (!c.live || (layerMask & (1 << c.gameObject.layer)) == 0) continue;
                 if (c.isTrigger && queryTriggerInteraction == QueryTriggerInteraction.Ignore) continue;
                 float t = Enter(c, origin, d);
                 if (t >= 0f && t <= best)
@@ -66,50 +66,48 @@ namespace UnityEngine
         // Distance at which the ray enters the box, or -1. A ray that starts inside a box misses it, as in Unity.
         static float Enter(Collider c, Vector3 o, Vector3 d)
         {
+            Vector3 mid = c.transform.position + c.center, half = c.size / 2;
             float near = 0f, far = float.PositiveInfinity;
-            float[] origin = { o.x, o.y, o.z }, dir = { d.x, d.y, d.z };
-            Vector3 lo = c.min, hi = c.max;
-            float[] low = { lo.x, lo.y, lo.z }, high = { hi.x, hi.y, hi.z };
-            bool inside = true;
-            for (int i = 0; i < 3; i++)
-            {
-                if (origin[i] < low[i] || origin[i] > high[i]) inside = false;
-                if (dir[i] == 0f)
-                {
-                    if (origin[i] < low[i] || origin[i] > high[i]) return -1f;
-                    continue;
-                }
-                float a = (low[i] - origin[i]) / dir[i], b = (high[i] - origin[i]) / dir[i];
-                near = System.Math.Max(near, System.Math.Min(a, b));
-                far = System.Math.Min(far, System.Math.Max(a, b));
-            }
+            bool inside = Slab(o.x, d.x, mid.x - half.x, mid.x + half.x, ref near, ref far)
+                & Slab(o.y, d.y, mid.y - half.y, mid.y + half.y, ref near, ref far)
+                & Slab(o.z, d.z, mid.z - half.z, mid.z + half.z, ref near, ref far);
             return inside || near > far ? -1f : near;
         }
 
-        static List<Collider> Colliders() =>
-            PlayerLoop.objects.SelectMany(g => g.components).OfType<Collider>().Where(c => c.live).ToList();
-
-        static bool Overlap(Collider a, Collider b)
+        // Narrows [near, far] to where the ray lies between low and high on one axis; true if the origin does.
+        static bool Slab(float o, float d, float low, float high, ref float near, ref float far)
         {
-            Vector3 a0 = a.min, a1 = a.max, b0 = b.min, b1 = b.max;
-            return a0.x <= b1.x && b0.x <= a1.x && a0.y <= b1.y && b0.y <= a1.y && a0.z <= b1.z && b0.z <= a1.z;
+            if (d == 0f)
+            {
+                if (o < low || o > high) far = -1f;
+            }
+            else
+            {
+                float a = (low - o) / d, b = (high - o) / d;
+                near = System.Math.Max(near, System.Math.Min(a, b));
+                far = System.Math.Min(far, System.Math.Max(a, b));
+            }
+            return o >= low && o <= high;
         }
+
+        static bool Overlap(Vector3 a0, Vector3 a1, Vector3 b0, Vector3 b1) =>
+            a0.x <= b1.x && b0.x <= a1.x && a0.y <= b1.y && b0.y <= a1.y && a0.z <= b1.z && b0.z <= a1.z;
 
         /// <summary>One fixed step: bodies and agents move, then trigger messages go to both objects.</summary>
         internal static void Step(float dt)
         {
-            foreach (GameObject g in PlayerLoop.objects.Where(g => g.activeInHierarchy).ToList())
-            {
-                Rigidbody body = g.GetComponent<Rigidbody>();
-                if (body != null) g.transform.position += body.velocity * dt;
-                g.GetComponent<AI.NavMeshAgent>()?.Move(dt);
-            }
+            foreach (Rigidbody body in PlayerLoop.All<Rigidbody>())
+                if (body.gameObject.activeInHierarchy) body.transform.position += body.velocity * dt;
+            foreach (AI.NavMeshAgent agent in PlayerLoop.All<AI.NavMeshAgent>())
+                if (agent.gameObject.activeInHierarchy) agent.Move(dt);
 
-            List<Collider> all = Colliders();
+            List<Collider> all = PlayerLoop.All<Collider>().Where(c => c.live).ToList();
+            Vector3[] lo = all.Select(c => c.min).ToArray(), hi = all.Select(c => c.max).ToArray();
             var now = new HashSet<(Collider, Collider)>();
-            foreach (Collider a in all.Where(c => c.isTrigger))
-                foreach (Collider b in all)
-                    if (b.gameObject != a.gameObject && !now.Contains((b, a)) && Overlap(a, b)) now.Add((a, b));
+            for (int i = 0; i < all.Count; i++)
+                for (int j = 0; j < all.Count; j++)
+                    if ((all[i].isTrigger && (!all[j].isTrigger || j > i)) && all[i].gameObject != all[j].gameObject && Overlap(lo[i], hi[i], lo[j], hi[j]))
+                        now.Add((all[i], all[j]));
             foreach ((Collider a, Collider b) in now)
             {
                 string message = touching.Contains((a, b)) || touching.Contains((b, a)) ? "OnTriggerStay" : "OnTriggerEnter";

@@ -1,0 +1,147 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>
+/// Does what the engine and its scene files would: loads a scene, runs the player loop at 60
+/// frames a second and turns action lines into the player's input.
+/// </summary>
+public static class Host
+{
+    public const float FrameTime = 1f / 60f;
+
+    static Host()
+    {
+        SceneManager.sceneLoaded += (scene, mode) => Scenes.Build(scene.name);
+    }
+
+    public static void Main(string[] args)
+    {
+        Load(args.Length > 0 ? args[0] : "MainMenu");
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            Do(line);
+        }
+    }
+
+    public static void Load(string scene)
+    {
+        SceneManager.LoadScene(scene);
+        PlayerLoop.RunFrame(FrameTime);
+    }
+
+    public static void Wait(float seconds)
+    {
+        for (int i = 0; i < Math.Round(seconds / FrameTime); i++)
+        {
+            PlayerLoop.RunFrame(FrameTime);
+        }
+    }
+
+    /// <summary>An object of the loaded scene by name or "Parent/Child" path, active or not.</summary>
+    public static GameObject Find(string path)
+    {
+        string[] parts = path.Split('/');
+        foreach (GameObject g in All())
+        {
+            Transform t = g.transform;
+            int i = parts.Length - 1;
+            while (i >= 0 && t != null && t.name == parts[i]) { t = t.parent; i--; }
+            if (i < 0) return g;
+        }
+        return null;
+    }
+
+    public static IEnumerable<GameObject> All()
+    {
+        IEnumerable<GameObject> Below(Transform t) =>
+            new[] { t.gameObject }.Concat(Enumerable.Range(0, t.childCount).SelectMany(i => Below(t.GetChild(i))));
+        return SceneManager.GetActiveScene().GetRootGameObjects().SelectMany(g => Below(g.transform)).ToList();
+    }
+
+    public static void Do(string line)
+    {
+        string[] words = line.Trim().Split(' ', 2);
+        string verb = words[0], rest = words.Length > 1 ? words[1] : "";
+        switch (verb)
+        {
+            case "click": Click(rest); break;
+            case "hover": Send(rest, "OnHover"); break;
+            case "unhover": Send(rest, "OnHoverAway"); break;
+            case "key": Input.SetKeyDown(rest); PlayerLoop.RunFrame(FrameTime); break;
+            case "axis":
+                int cut = rest.LastIndexOf(' ');
+                Input.SetAxis(rest.Substring(0, cut), float.Parse(rest.Substring(cut + 1), CultureInfo.InvariantCulture));
+                break;
+            case "type":
+                string[] pathText = rest.Split(' ', 2);
+                Find(pathText[0]).GetComponent<InputField>().text = pathText.Length > 1 ? pathText[1] : "";
+                break;
+            case "move":
+                string[] p = rest.Split(' ');
+                float[] xyz = p.Skip(p.Length - 3).Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+                Find(string.Join(" ", p.Take(p.Length - 3))).transform.position = new Vector3(xyz[0], xyz[1], xyz[2]);
+                break;
+            case "wait": Wait(float.Parse(rest, CultureInfo.InvariantCulture)); break;
+            case "show": Console.WriteLine(Show(Find(rest))); break;
+            case "": break;
+            default: Console.WriteLine("Unknown action: " + line); break;
+        }
+    }
+
+    /// <summary>A UI button gets its onClick; a world object is aimed at and clicked with the left mouse button.</summary>
+    static void Click(string path)
+    {
+        GameObject target = Find(path);
+        Button button = target.GetComponent<Button>();
+        if (button != null)
+        {
+            if (button.isActiveAndEnabled) button.onClick.Invoke();
+        }
+        else
+        {
+            Camera.main.transform.LookAt(target.transform.position);
+            Input.SetMouseButtonDown();
+        }
+        PlayerLoop.RunFrame(FrameTime);
+    }
+
+    // What an EventTrigger on the object would send.
+    static void Send(string path, string message)
+    {
+        GameObject target = Find(path);
+        if (target.activeInHierarchy) PlayerLoop.Send(target, message, null);
+        PlayerLoop.RunFrame(FrameTime);
+    }
+
+    public static string Show(GameObject g)
+    {
+        var lines = new List<string> { $"{g.name}: active={g.activeInHierarchy}" };
+        string text = g.GetComponent<Text>()?.text ?? g.GetComponent<TMPro.TMP_Text>()?.text ?? g.GetComponent<InputField>()?.text;
+        if (text != null) lines.Add($"  text=\"{text}\"");
+        foreach (MonoBehaviour script in g.GetComponents<MonoBehaviour>())
+        {
+            foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+            {
+                lines.Add($"  {script.GetType().Name}.{f.Name} = {Format(f.GetValue(script))}");
+            }
+        }
+        return string.Join(Environment.NewLine, lines);
+    }
+
+    static string Format(object value) => value switch
+    {
+        null => "null",
+        string s => "\"" + s + "\"",
+        IEnumerable items => "[" + string.Join(", ", items.Cast<object>().Select(Format)) + "]",
+        IFormattable f => f.ToString(null, CultureInfo.InvariantCulture),
+        _ => value.ToString(),
+    };
+}
