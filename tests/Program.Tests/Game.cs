@@ -1,0 +1,26 @@
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts a scene through the host and reads its objects.</summary>
+static class Game
+{
+    public static void Start(string scene)
+    {
+        PlayerPrefs.DeleteAll();
+        Time.timeScale = 1f;
+        Host.Load(scene);
+    }
+
+    public static void Do(params string[] actions)
+    {
+        foreach (string action in actions) Host.Do(action);
+    }
+
+    public static T Get<T>(string path) => Host.Find(path).GetComponent<T>();
+
+    public static bool Active(string path) => Host.Find(path).activeInHierarchy;
+
+    public static string Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
+}
