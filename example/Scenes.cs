@@ -14,6 +14,7 @@ public static partial class Scenes
 {
     public static void Build(string scene)
     {
+        places = 0;
         switch (scene)
         {
             case "MainMenu": MainMenu(); break;
@@ -29,7 +30,7 @@ public static partial class Scenes
     {
         GameObject g = new GameObject(name);
         g.transform.SetParent(parent?.transform);
-        g.transform.position = new Vector3(x, y, z);
+        g.transform.localPosition = new Vector3(x, y, z);
         g.SetActive(active);
         return g;
     }

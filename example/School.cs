@@ -252,6 +252,7 @@ public static partial class Scenes
         Box<BoxCollider>(generator, 2, 4, false);
         generator.AddComponent<SpriteRenderer>();
         PGScript power = generator.AddComponent<PGScript>();
+        power.PGTimer = 300f;
         power.audioDevice1 = generator.AddComponent<AudioSource>();
         power.audioDevice2 = Obj("GeneratorHum", generator).AddComponent<AudioSource>();
         power.audioDevice2.clip = Clip("GeneratorHum", 5f);

@@ -81,8 +81,8 @@ namespace UnityEngine
 
         static float Wrap(double radians)
         {
-            double d = radians * 180 / Math.PI % 360;
-            return (float)(d < 0 ? d + 360 : d);
+            float d = (float)(radians * 180 / Math.PI % 360 + 360) % 360;
+            return d >= 360f ? 0f : d;
         }
 
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(

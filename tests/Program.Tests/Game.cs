@@ -22,5 +22,19 @@ static class Game
 
     public static bool Active(string path) => Host.Find(path).activeInHierarchy;
 
+    /// <summary>Turns off the named objects, or the events other than the named one.</summary>
+    public static void Off(params string[] paths)
+    {
+        foreach (string path in paths) Host.Find(path).SetActive(false);
+    }
+
+    public static void OnlyEvent(string name)
+    {
+        foreach (string e in new[] { "FogEvent", "FloodEvent", "PartyEvent", "HeadphonesEvent", "PlayerDeafEvent", "CallingMrNastyGuyEvent" })
+        {
+            ((Behaviour)Host.Find(e).GetComponent(typeof(FogEvent).Assembly.GetType(e))).enabled = e == name;
+        }
+    }
+
     public static string Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
 }
