@@ -28,6 +28,15 @@ static class Game
         foreach (string path in paths) Host.Find(path).SetActive(false);
     }
 
+    /// <summary>Keeps the roaming characters out of the way of clicks.</summary>
+    public static void NoCharacters()
+    {
+        foreach (GameObject g in Host.All())
+        {
+            if (g.GetComponent<UnityEngine.AI.NavMeshAgent>() != null || g.name == "The Test") g.SetActive(false);
+        }
+    }
+
     public static void OnlyEvent(string name)
     {
         foreach (string e in new[] { "FogEvent", "FloodEvent", "PartyEvent", "HeadphonesEvent", "PlayerDeafEvent", "CallingMrNastyGuyEvent" })

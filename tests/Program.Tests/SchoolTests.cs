@@ -153,7 +153,7 @@ public class SchoolTests
     public void GeneratorDrainsPowersDownAndRechargesOnANearClick()
     {
         Game.Start("School");
-        Game.Off("Phonty");
+        Game.NoCharacters();
         var power = Game.Get<PGScript>("PowerGenerator");
         var sprite = Game.Get<SpriteRenderer>("PowerGenerator");
         Host.Wait(25f);
@@ -180,6 +180,7 @@ public class SchoolTests
     public void PahMachineGivesItem18Or19OnlyWithinTenUnits()
     {
         Game.Start("School");
+        Game.NoCharacters();
         var gc = Game.Get<GameControllerScript>("GameController");
         Game.Do("click PAHMachine");
         Assert.Equal(0, gc.item[0]);
@@ -215,6 +216,7 @@ public class SchoolTests
     public void LabyrinthDoorOpensOnlyWhenUnlockedAndClosesAfterThreeSeconds()
     {
         Game.Start("School");
+        Game.NoCharacters();
         var door = Game.Get<RUSTLabyrinthDoor>("RUSTLabyrinthDoor");
         Game.Do("click DoorTrigger");
         Assert.False(door.bDoorOpen);
