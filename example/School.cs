@@ -19,7 +19,7 @@ public static partial class Scenes
     static GameObject Character(string name, float x, float z, bool active = true)
     {
         GameObject g = Obj(name, x: x, z: z, active: active);
-        Box<BoxCollider>(g, 2, 2, true);
+        Box<BoxCollider>(g, 2, 6, true);
         g.AddComponent<NavMeshAgent>().speed = 15f;
         g.AddComponent<AudioSource>();
         g.AddComponent<SpriteRenderer>();
@@ -167,12 +167,14 @@ public static partial class Scenes
         jasper.DetentionDoor = Obj("DetentionDoor", x: 0, z: -95).AddComponent<DoorScript>();
         jasper.DetentionPos = Host.Find("DetentionPlace").transform;
 
+        // Prefabs wait under an inactive holder; their copies are active, as in Unity.
+        GameObject prefabs = Obj("Prefabs", active: false);
         LoganScript logan = Character("Logan", 30, -30).AddComponent<LoganScript>();
-        logan.PuddlePrefab = Obj("Puddle", active: false);
+        logan.PuddlePrefab = Obj("Puddle", prefabs);
         (logan.WaterPlacePos, logan.sweepTransform) = (logan.transform, sweep.transform);
 
         MathChildScript mathChild = Character("MathChild", -30, 30).AddComponent<MathChildScript>();
-        mathChild.LearningGame = Obj("LearningGame", active: false);
+        mathChild.LearningGame = Obj("LearningGame", prefabs);
         mathChild.LearningGame.AddComponent<MathGameScript>();
 
         MockingGuyScript mocking = Character("Mocking Guy", 0, 40).AddComponent<MockingGuyScript>();

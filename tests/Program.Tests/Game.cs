@@ -28,14 +28,32 @@ static class Game
         foreach (string path in paths) Host.Find(path).SetActive(false);
     }
 
-    /// <summary>Keeps the roaming characters out of the way of clicks.</summary>
-    public static void NoCharacters()
+    /// <summary>Keeps the roaming characters other than the named ones out of the way.</summary>
+    public static void NoCharacters(params string[] except)
     {
         foreach (GameObject g in Host.All())
         {
-            if (g.GetComponent<UnityEngine.AI.NavMeshAgent>() != null || g.name == "The Test") g.SetActive(false);
+            if ((g.GetComponent<UnityEngine.AI.NavMeshAgent>() != null || g.name == "The Test") && !System.Array.Exists(except, e => e == g.name)) g.SetActive(false);
         }
     }
+
+    /// <summary>The player steps to a spot beside a character.</summary>
+    public static void Near(string who, float dx, float dz)
+    {
+        Vector3 at = Host.Find(who).transform.position;
+        Host.Find("Player").transform.position = new Vector3(at.x + dx, 0f, at.z + dz);
+    }
+
+    /// <summary>Runs the game frame by frame until the condition holds, for at most the given seconds.</summary>
+    public static bool Until(System.Func<bool> condition, float seconds)
+    {
+        for (float t = 0f; t < seconds && !condition(); t += Host.FrameTime) Host.Wait(Host.FrameTime);
+        return condition();
+    }
+
+    public static float Distance(string a, string b) => Vector3.Distance(At(a), At(b));
+
+    public static Vector3 At(string path) => Host.Find(path).transform.position;
 
     public static void OnlyEvent(string name)
     {
