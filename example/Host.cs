@@ -31,8 +31,10 @@ public static class Host
         }
     }
 
+    /// <summary>Starts the game at a scene; what was running is dropped first.</summary>
     public static void Load(string scene)
     {
+        foreach (GameObject g in SceneManager.GetActiveScene().GetRootGameObjects()) UnityEngine.Object.Destroy(g);
         SceneManager.LoadScene(scene);
         PlayerLoop.RunFrame(FrameTime);
     }
@@ -45,18 +47,18 @@ public static class Host
         }
     }
 
-    /// <summary>An object of the loaded scene by name or "Parent/Child" path, active or not.</summary>
+    /// <summary>An object of the loaded scene by name or "Parent/Child" path: the first active one, else an inactive one.</summary>
     public static GameObject Find(string path)
     {
         string[] parts = path.Split('/');
-        foreach (GameObject g in All())
+        bool Matches(GameObject g)
         {
             Transform t = g.transform;
             int i = parts.Length - 1;
             while (i >= 0 && t != null && t.name == parts[i]) { t = t.parent; i--; }
-            if (i < 0) return g;
+            return i < 0;
         }
-        return null;
+        return All().Where(Matches).OrderBy(g => !g.activeInHierarchy).FirstOrDefault();
     }
 
     public static IEnumerable<GameObject> All()

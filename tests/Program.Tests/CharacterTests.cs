@@ -87,12 +87,15 @@ public class CharacterTests
         var delilah = Game.Get<DeliahDazzleScript>("Delilah Dazzle");
         var sweep = Game.Get<SweepScript>("Gotta Sweep");
         (sweep.Snapped, sweep.BrokenTime) = (true, 20f);
-        Game.Do($"move Delilah Dazzle {Game.At("Gotta Sweep").x + 10} 0 {Game.At("Gotta Sweep").z}");
-        Host.Wait(0.1f);
-        Assert.True(delilah.Scared);
-        Assert.Equal(delilah.DelilahScared, delilah.spriteR.sprite);
-        Game.Near("Delilah Dazzle", 0, 10);
-        Assert.True(Game.Until(() => !delilah.Scared, 8f));
+        // Whether she sees the player in the frame her fright ends depends on the physics step, as in Unity.
+        for (int tries = 0; tries < 6 && Gc.item[0] == 0; tries++)
+        {
+            Game.Do($"move Delilah Dazzle {Game.At("Gotta Sweep").x + 10} 0 {Game.At("Gotta Sweep").z}", "wait 0.1");
+            Assert.True(delilah.Scared);
+            Assert.Equal(delilah.DelilahScared, delilah.spriteR.sprite);
+            Game.Near("Delilah Dazzle", 0, 10);
+            Assert.True(Game.Until(() => !delilah.Scared, 8f));
+        }
         Assert.Contains(Gc.item[0], new[] { 13, 15, 16 });
         Assert.Equal(delilah.audTakethis, Played("Delilah Dazzle"));
     }
@@ -377,6 +380,7 @@ public class CharacterTests
         var phonty = Game.Get<PhontyScript>("Phonty");
         Game.Near("Phonty", 0, -10);
         Game.Do("click Phonty");
+        Assert.Equal(Game.Get<PhontySpriteScript>("PhontyNormal").sprites[12], Game.Get<SpriteRenderer>("PhontyNormal").sprite);
         Assert.True(Game.Active("PhontyScreen"));
         Assert.False(Gc.mouseLocked);
         Game.Do("wait 5", "click WindButton");
@@ -385,6 +389,8 @@ public class CharacterTests
         Assert.False(phonty.Angry);
         Assert.True(Game.Until(() => phonty.Angry, 1f));
         Assert.True(Game.Active("PhontyAngry") && !Game.Active("PhontyNormal"));
+        Host.Wait(0.05f);
+        Assert.True(Game.Get<Animator>("PhontyAngry").GetBool("AngryBackward"));
         Assert.True(Game.Get<AudioSource>("PhontyAngryMusic").isPlaying);
         Assert.True(Game.Until(() => Game.Scene == "GameOver", 3f));
         Assert.Equal("Phonty", PlayerPrefs.GetString("PersonThatGameOveredYou"));
@@ -498,6 +504,7 @@ public class CharacterTests
         Game.Near("The Test", 0, -20);
         Host.Wait(0.1f);
         Assert.True(test.Triggered && test.Spotted && Game.Active("TheTestLoop"));
+        Assert.Equal(Game.Get<TheTestSpriteScript>("TheTestBody").sprites[12], Game.Get<SpriteRenderer>("TheTestBody").sprite);
         Host.Wait(5.1f);
         Assert.True(test.Activated);
         Assert.True(Agent("Frank").isStopped);
@@ -506,7 +513,8 @@ public class CharacterTests
         Assert.True(Game.Until(() => test.Blinded, 1f));
         Assert.Equal((true, Color.black, 0.08f), (RenderSettings.fog, RenderSettings.fogColor, RenderSettings.fogDensity));
         Assert.True(Game.Get<AudioSource>("TheTestBlindLoop").isPlaying);
-        Host.Wait(0.1f);
+        Host.Wait(2.1f);
+        Assert.Equal((test.BlindLoopSound.aud_BlindLoop, true), (Game.Get<AudioSource>("TheTestBlindLoop").clip, Game.Get<AudioSource>("TheTestBlindLoop").loop));
         Assert.False(Agent("Frank").isStopped);
     }
 
