@@ -10,10 +10,10 @@ namespace UnityEngine
         public static float deltaTime { get; internal set; }
         public static float time { get; internal set; }
         public static float timeScale { get; set; } = 1f;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static float fixedDeltaTime => 0.02f;
     }
 
-    public enum KeyCode { None, Escape, Return, Space, Tab, Backspace }
+    public enum KeyCode { Escape }
 
     /// <summary>The host sets keys, buttons and the left mouse button down for one frame, and axes until set again.</summary>
     public static class Input
@@ -71,7 +71,6 @@ namespace UnityEngine
         public static void SetFloat(string key, float value) => values[key] = value;
         public static void SetInt(string key, int value) => values[key] = value;
         public static void SetString(string key, string value) => values[key] = value;
-        public static bool HasKey(string key) => values.ContainsKey(key);
         public static void DeleteAll() => values.Clear();
     }
 

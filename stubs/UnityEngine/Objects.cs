@@ -46,16 +46,13 @@ namespace UnityEngine
         public Transform transform { get; }
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
-        public GameObject gameObject => this;
 
-        public GameObject(string name) : this(name, true) { }
-
-        GameObject(string name, bool inScene)
+        public GameObject(string name)
         {
             this.name = name;
             transform = new Transform { gameObject = this };
             components.Add(transform);
-            if (inScene) PlayerLoop.objects.Add(this);
+            PlayerLoop.objects.Add(this);
             PlayerLoop.changed = true;
         }
 
@@ -103,6 +100,7 @@ namespace UnityEngine
             {
                 Component copy = c.Clone();
                 copy.gameObject = g;
+                if (copy is MonoBehaviour script) script.started = false;
                 g.components.Add(copy);
                 PlayerLoop.changed = true;
             }
@@ -182,7 +180,6 @@ namespace UnityEngine
         public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
         public void LookAt(Transform target) => LookAt(target.position);
 
-        public Transform Find(string childName) => children.FirstOrDefault(c => c.name == childName);
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
     }

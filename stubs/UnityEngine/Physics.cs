@@ -137,11 +137,7 @@ namespace UnityEngine.AI
         public bool isStopped { get; set; }
         public Vector3 velocity { get; private set; }
 
-        public Vector3 destination
-        {
-            get => hasTarget ? target : transform.position;
-            set => SetDestination(value);
-        }
+        public Vector3 destination => hasTarget ? target : transform.position;
 
         public bool SetDestination(Vector3 point)
         {
