@@ -141,10 +141,10 @@ public class SchoolTests
         Assert.True(Game.Active("CountBaldi"));
         Assert.False(Game.Active("TutorBaldi"));
         Assert.Equal(count.aud_Count[8], Game.Get<AudioSource>("BaldiCount").lastPlayed);
-        Host.Wait(4f);
+        Host.Wait(3.5f);
         Assert.Equal(count.audReadyOrNot, Game.Get<AudioSource>("BaldiCount").lastPlayed);
         Assert.False(Game.Get<GameControllerScript>("GameController").spoopMode);
-        Host.Wait(1.2f);
+        Host.Wait(1.5f);
         Assert.True(Game.Get<GameControllerScript>("GameController").spoopMode);
         Assert.True(Game.Active("Baldi"));
     }
