@@ -121,8 +121,7 @@ public static partial class Scenes
         tutor.AddComponent<Animator>();
         BaldiCountScript count = tutor.AddComponent<BaldiCountScript>();
         (count.TutorBaldi, count.CountBaldi) = (Obj("TutorBaldi", tutor), Obj("CountBaldi", tutor, active: false));
-        Character("The Annoucer", 0, 0).AddComponent<TheAnnoucerScript>();
-        UnityEngine.Object.Destroy(Host.Find("The Annoucer").GetComponent<Collider>());
+        Obj("The Annoucer").AddComponent<AudioSource>().gameObject.AddComponent<TheAnnoucerScript>();
 
         Character("ABM", 30, 30).AddComponent<ABMScript>();
 
