@@ -75,7 +75,7 @@ public class CallingMrNastyGuyEvent : MonoBehaviour
             EventEnd();
         }
     }
-    void FixedUpdate(){
+    void LateUpdate(){
         if(audioDevice.isPlaying & Time.timeScale <= 0){
             audioDevice.Pause();
         }

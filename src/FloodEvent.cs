@@ -111,7 +111,7 @@ public class FloodEvent : MonoBehaviour
             FloodDrained = false;
         }
     }
-    void FixedUpdate()
+    void LateUpdate()
     {
         // Sound pauses whenever the game is paused with timeScale 0 and resumes when time runs
         // again.

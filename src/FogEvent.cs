@@ -93,7 +93,7 @@ public class FogEvent : MonoBehaviour
             EventEnd();
         }
     }
-    void FixedUpdate()
+    void LateUpdate()
     {
         if (audioDevice.isPlaying && Time.timeScale == 0)
         {

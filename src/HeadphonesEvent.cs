@@ -75,7 +75,7 @@ public class HeadphonesEvent : MonoBehaviour
         }
     }
 
-    void FixedUpdate()
+    void LateUpdate()
     {
         if (audioDevice.isPlaying && Time.timeScale == 0)
         {

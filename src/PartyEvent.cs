@@ -92,7 +92,7 @@ public class PartyEvent : MonoBehaviour
             EventEnd();
         }
     }
-    private void FixedUpdate()
+    private void LateUpdate()
     {
         if (audioDevice.isPlaying && Time.timeScale == 0)
         { audioDevice.Pause(); }

@@ -69,7 +69,7 @@ public class PlayerDeafEvent : MonoBehaviour
             EventEnd();
         }
     }
-    private void FixedUpdate()
+    private void LateUpdate()
     {
         if (audioDevice.isPlaying && Time.timeScale == 0)
         { audioDevice.Pause(); }

@@ -14,6 +14,7 @@ public class CharacterTests
     {
         Game.Start("School");
         Game.NoCharacters(characters);
+        Game.OnlyEvent("none");
     }
 
     [Fact]

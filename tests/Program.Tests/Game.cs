@@ -22,7 +22,7 @@ static class Game
 
     public static bool Active(string path) => Host.Find(path).activeInHierarchy;
 
-    /// <summary>Turns off the named objects, or the events other than the named one.</summary>
+    /// <summary>Turns off the named objects.</summary>
     public static void Off(params string[] paths)
     {
         foreach (string path in paths) Host.Find(path).SetActive(false);
@@ -55,6 +55,7 @@ static class Game
 
     public static Vector3 At(string path) => Host.Find(path).transform.position;
 
+    /// <summary>Leaves the named event running and switches the others off; a name of no event switches all off.</summary>
     public static void OnlyEvent(string name)
     {
         foreach (string e in new[] { "FogEvent", "FloodEvent", "PartyEvent", "HeadphonesEvent", "PlayerDeafEvent", "CallingMrNastyGuyEvent" })

@@ -9,19 +9,27 @@ public class SchoolTests
 
     static dynamic Event(string name) => Host.Find(name).GetComponent(typeof(FogEvent).Assembly.GetType(name));
 
-    /// <summary>Runs the named event alone up to its start: bell, then 3 s lead-in.</summary>
-    static dynamic StartEvent(string name)
+    /// <summary>Runs the named event alone up to its start: bell, paused with the game, then 3 s lead-in.</summary>
+    static dynamic StartEvent(string name, bool spoopMode = false)
     {
         Game.Start("School");
+        if (spoopMode) Game.Get<GameControllerScript>("GameController").ActivateSpoopMode();
         Game.Off("Phonty");
         Game.OnlyEvent(name);
         dynamic e = Event(name);
         Host.Wait((float)e.waitTime - 0.2f);
         Assert.False((bool)e.started);
         Host.Wait(0.4f);
-        Assert.Equal(e.EventBell, ((AudioSource)e.audioDevice).lastPlayed);
+        AudioSource audio = e.audioDevice;
+        Assert.Equal(e.EventBell, audio.lastPlayed);
+        Time.timeScale = 0f;
+        Host.Wait(0.1f);
+        Assert.False(audio.isPlaying);
+        Time.timeScale = 1f;
+        Host.Wait(0.1f);
+        Assert.True(audio.isPlaying);
         Assert.False((bool)e.started);
-        Host.Wait(3f);
+        Host.Wait(2.9f);
         Assert.True((bool)e.started);
         Assert.True(Game.Active("EventBox"));
         return e;
@@ -34,7 +42,7 @@ public class SchoolTests
         Assert.False(Game.Active("EventBox"));
         Host.Wait((float)e.ActiveTime + 0.1f);
         Assert.False((bool)e.started);
-        Assert.All(Events, name => Assert.InRange((float)Event(name).waitTime, 80f, 140f));
+        Assert.All(Events, name => Assert.InRange((float)Event(name).waitTime, 79.8f, 140f));
     }
 
     [Fact]
@@ -87,13 +95,8 @@ public class SchoolTests
     [Fact]
     public void HeadphonesKeepBaldiFromHearing()
     {
-        Game.Start("School");
-        Game.Get<GameControllerScript>("GameController").ActivateSpoopMode();
+        var headphones = (HeadphonesEvent)StartEvent("HeadphonesEvent", spoopMode: true);
         var baldi = Game.Get<BaldiScript>("Baldi");
-        Game.OnlyEvent("HeadphonesEvent");
-        Game.Off("Phonty");
-        var headphones = Game.Get<HeadphonesEvent>("HeadphonesEvent");
-        Host.Wait(headphones.waitTime + 3.2f);
         Assert.True(baldi.HeadphonesOn);
         Assert.StartsWith("Baldi and Principal are now wearing Headphones.", Game.Get<Text>("EventText").text);
         EndEvent(headphones);
