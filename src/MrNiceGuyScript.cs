@@ -96,7 +96,7 @@ public class MrNiceGuyScript : MonoBehaviour
         Vector3 PlayerPosAscending = player.position - transform.position;
         RaycastHit hit;
         // Layer mask 3 covers layers 0 and 1. seesPlayer can be true only while angry.
-        if (Physics.Raycast(transform.position + Vector3.up * 2f, PlayerPosAscending, out hit, Mathf.Infinity, 3, QueryTriggerInteraction.Ignore) & hit.transform.tag == "Player" & Angry == true)
+        if (Physics.Raycast(transform.position + Vector3.up * 2f, PlayerPosAscending, out hit, Mathf.Infinity, 3, QueryTriggerInteraction.Ignore) && hit.transform.tag == "Player" & Angry == true)
         {
             seesPlayer = true;
         }

@@ -340,6 +340,9 @@ public class CharacterTests
         Assert.Equal(45f, Agent("Mr Nice Guy").speed);
         Assert.Equal(Game.At("Player"), Agent("Mr Nice Guy").destination);
         Assert.Equal((nice.chaseTheme, true), (nice.audioDevice.clip, nice.audioDevice.loop));
+        // Standing on the player, his sight ray hits nothing.
+        Assert.DoesNotContain("MrNiceGuyScript", Game.Printed(() => Host.Wait(3f)));
+        Assert.Equal(Game.At("Player"), Game.At("Mr Nice Guy"));
     }
 
     [Fact]

@@ -64,5 +64,22 @@ static class Game
         }
     }
 
+    /// <summary>What the game prints while it runs.</summary>
+    public static string Printed(System.Action run)
+    {
+        System.IO.TextWriter console = System.Console.Out;
+        var output = new System.IO.StringWriter();
+        System.Console.SetOut(output);
+        try
+        {
+            run();
+        }
+        finally
+        {
+            System.Console.SetOut(console);
+        }
+        return output.ToString();
+    }
+
     public static string Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
 }

@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class SceneTests
@@ -13,19 +10,12 @@ public class SceneTests
     [InlineData("SecretEnding")]
     public void EachSceneRunsFiveMinutesWithoutAnException(string scene)
     {
-        TextWriter console = Console.Out;
-        var output = new StringWriter();
-        Console.SetOut(output);
-        try
+        string output = Game.Printed(() =>
         {
             Host.Load(scene);
             Host.Wait(300f);
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        Assert.StartsWith("Scene loaded: " + scene, output.ToString());
-        Assert.DoesNotContain("Exception", output.ToString());
+        });
+        Assert.StartsWith("Scene loaded: " + scene, output);
+        Assert.DoesNotContain("Exception", output);
     }
 }
