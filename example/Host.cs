@@ -84,24 +84,38 @@ public static class Host
                 break;
             case "type":
                 string[] pathText = rest.Split(' ', 2);
-                Find(pathText[0]).GetComponent<InputField>().text = pathText.Length > 1 ? pathText[1] : "";
+                InputField field = Target(pathText[0])?.GetComponent<InputField>();
+                if (field != null) field.text = pathText.Length > 1 ? pathText[1] : "";
                 break;
             case "move":
                 string[] p = rest.Split(' ');
                 float[] xyz = p.Skip(p.Length - 3).Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
-                Find(string.Join(" ", p.Take(p.Length - 3))).transform.position = new Vector3(xyz[0], xyz[1], xyz[2]);
+                GameObject moved = Target(string.Join(" ", p.Take(p.Length - 3)));
+                if (moved != null) moved.transform.position = new Vector3(xyz[0], xyz[1], xyz[2]);
                 break;
             case "wait": Wait(float.Parse(rest, CultureInfo.InvariantCulture)); break;
-            case "show": Console.WriteLine(Show(Find(rest))); break;
+            case "show":
+                GameObject shown = Target(rest);
+                if (shown != null) Console.WriteLine(Show(shown));
+                break;
             case "": break;
             default: Console.WriteLine("Unknown action: " + line); break;
         }
     }
 
+    /// <summary>The object an action names, or null once it has said that there is none.</summary>
+    static GameObject Target(string path)
+    {
+        GameObject g = Find(path);
+        if (g == null) Console.WriteLine("No object: " + path);
+        return g;
+    }
+
     /// <summary>A UI button gets its onClick; a world object is aimed at and clicked with the left mouse button.</summary>
     static void Click(string path)
     {
-        GameObject target = Find(path);
+        GameObject target = Target(path);
+        if (target == null) return;
         Button button = target.GetComponent<Button>();
         if (button != null)
         {
@@ -118,16 +132,22 @@ public static class Host
     // What an EventTrigger on the object would send.
     static void Send(string path, string message)
     {
-        GameObject target = Find(path);
+        GameObject target = Target(path);
+        if (target == null) return;
         if (target.activeInHierarchy) PlayerLoop.Send(target, message, null);
         PlayerLoop.RunFrame(FrameTime);
     }
 
     public static string Show(GameObject g)
     {
-        var lines = new List<string> { $"{g.name}: active={g.activeInHierarchy}" };
+        var lines = new List<string> { $"{g.name}: active={g.activeInHierarchy} position={g.transform.position}" };
         string text = g.GetComponent<Text>()?.text ?? g.GetComponent<TMPro.TMP_Text>()?.text ?? g.GetComponent<InputField>()?.text;
         if (text != null) lines.Add($"  text=\"{text}\"");
+        if (g.GetComponent<Graphic>() is Graphic graphic) lines.Add($"  color={graphic.color}");
+        Sprite sprite = g.GetComponent<Image>()?.sprite ?? g.GetComponent<SpriteRenderer>()?.sprite;
+        if (sprite != null) lines.Add($"  sprite={sprite.name}");
+        if (g.GetComponent<Renderer>()?.material is Material material) lines.Add($"  material={material.name}");
+        if (g.GetComponent<AudioSource>() is AudioSource audio) lines.Add($"  playing={audio.isPlaying} lastClip={Format(audio.lastPlayed)}");
         foreach (MonoBehaviour script in g.GetComponents<MonoBehaviour>())
         {
             foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
