@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The school level: the player starts in a walled room at the origin with the machines; the
-/// characters roam the hallways and rooms around it.
+/// characters roam the hallways and rooms around it, and Freek-a-Delka the walled labyrinth.
 /// </summary>
 public static partial class Scenes
 {
@@ -50,6 +50,12 @@ public static partial class Scenes
         Wall("Wall", 0, -12, 24, 1);
         Wall("Wall", 12, 0, 1, 24);
         Wall("Wall", -12, 0, 1, 24);
+        // The labyrinth's walls; its one doorway, in the south wall, holds the RUST door.
+        Wall("Wall", 200, 230, 60, 1);
+        Wall("Wall", 170, 200, 1, 60);
+        Wall("Wall", 230, 200, 1, 60);
+        Wall("Wall", 184, 170, 28, 1);
+        Wall("Wall", 216, 170, 28, 1);
 
         GameObject player = Obj("Player");
         player.tag = "Player";
@@ -199,7 +205,7 @@ public static partial class Scenes
         ParanoiaScript paranoia = Character("Paranoia", 40, 40).AddComponent<ParanoiaScript>();
         paranoia.MiniMap = Obj("MiniMap");
 
-        GameObject phonty = Character("Phonty", 20, 20);
+        GameObject phonty = Character("Phonty", 25, 25);
         PhontyScript phontyScript = phonty.AddComponent<PhontyScript>();
         phontyScript.PhontyTimeValue = 200f;
         phontyScript.PhontyScreen = Obj("PhontyScreen", active: false);
@@ -256,7 +262,8 @@ public static partial class Scenes
         power.PGTimer = 300f;
         power.audioDevice1 = generator.AddComponent<AudioSource>();
         power.audioDevice2 = Obj("GeneratorHum", generator).AddComponent<AudioSource>();
-        power.audioDevice2.clip = Clip("GeneratorHum", 5f);
+        (power.audioDevice2.clip, power.audioDevice2.loop) = (Clip("GeneratorHum", 5f), true);
+        power.audioDevice2.Play();
         for (int i = 0; i < 7; i++) power.Torches[i] = Obj("Torch" + i, active: false);
         Box<BoxCollider>(Obj("PAHMachine", x: -8, z: 8), 2, 4, false).gameObject.AddComponent<PAHMachineScript>();
         Box<BoxCollider>(Obj("BSODAMachine", x: -8, z: -8), 2, 4, false);
@@ -270,13 +277,14 @@ public static partial class Scenes
         elevator.AddComponent<Animator>();
         elevator.AddComponent<ElevateScript>();
 
-        GameObject door = Obj("RUSTLabyrinthDoor", x: 8, z: 8);
+        GameObject door = Obj("RUSTLabyrinthDoor", x: 200, z: 170);
         door.AddComponent<AudioSource>();
         RUSTLabyrinthDoor labyrinthDoor = door.AddComponent<RUSTLabyrinthDoor>();
         labyrinthDoor.openingDistance = 15f;
         labyrinthDoor.trigger = Box<MeshCollider>(Obj("DoorTrigger", door), 4, 4, true);
-        labyrinthDoor.barrier = Box<MeshCollider>(Obj("Barrier", door), 3, 3, false);
-        labyrinthDoor.invisibleBarrier = Box<MeshCollider>(Obj("InvisibleBarrier", door), 3, 3, false);
+        labyrinthDoor.barrier = Box<MeshCollider>(Obj("Barrier", door), 4, 40, false);
+        labyrinthDoor.invisibleBarrier = Box<MeshCollider>(Obj("InvisibleBarrier", door), 4, 40, false);
+        labyrinthDoor.barrier.size = labyrinthDoor.invisibleBarrier.size = new Vector3(4, 40, 1);
         labyrinthDoor.inside = Obj("Inside", door).AddComponent<MeshRenderer>();
         labyrinthDoor.outside = Obj("Outside", door).AddComponent<MeshRenderer>();
 

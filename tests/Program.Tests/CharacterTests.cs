@@ -140,6 +140,8 @@ public class CharacterTests
     {
         School("Freek-a-Delka");
         GameObject player = Host.Find("Player");
+        Game.Do("move Player 200 0 150", "wait 1");
+        Assert.False(Game.Get<FreekaDelkaScript>("Freek-a-Delka").screwedUp);
         Game.Near("Freek-a-Delka", 15, 0);
         Host.Wait(0.1f);
         Assert.True(Game.Get<FreekaDelkaScript>("Freek-a-Delka").screwedUp);

@@ -221,7 +221,7 @@ public class SchoolTests
         Game.Start("School");
         Game.NoCharacters();
         var door = Game.Get<RUSTLabyrinthDoor>("RUSTLabyrinthDoor");
-        Game.Do("click DoorTrigger");
+        Game.Do("move Player 200 0 160", "click DoorTrigger");
         Assert.False(door.bDoorOpen);
         door.UnlockDoor();
         Game.Do("click DoorTrigger");
