@@ -29,6 +29,17 @@ public class GameControllerScript : MonoBehaviour
         LockMouse();
     }
 
+    void Update()
+    {
+        // The "Pause" button stops game time and all sound; the next press lets both go on.
+        if (Input.GetButtonDown("Pause"))
+        {
+            bool pausing = Time.timeScale != 0f;
+            Time.timeScale = pausing ? 0f : 1f;
+            AudioListener.pause = pausing;
+        }
+    }
+
     /// <summary>
     /// The item goes into the first empty slot (0). With all five slots full it is not taken.
     /// </summary>

@@ -9,7 +9,7 @@ public class SchoolTests
 
     static dynamic Event(string name) => Host.Find(name).GetComponent(typeof(FogEvent).Assembly.GetType(name));
 
-    /// <summary>Runs the named event alone up to its start: bell, paused with the game, then 3 s lead-in.</summary>
+    /// <summary>Runs the named event alone up to its start: bell, paused with the game by the Pause button, then 3 s lead-in.</summary>
     static dynamic StartEvent(string name, bool spoopMode = false)
     {
         Game.Start("School");
@@ -22,11 +22,10 @@ public class SchoolTests
         Host.Wait(0.4f);
         AudioSource audio = e.audioDevice;
         Assert.Equal(e.EventBell, audio.lastPlayed);
-        Time.timeScale = 0f;
-        Host.Wait(0.1f);
+        Game.Do("key Pause", "wait 0.1");
         Assert.False(audio.isPlaying);
-        Time.timeScale = 1f;
-        Host.Wait(0.1f);
+        Assert.True(AudioListener.pause);
+        Game.Do("key Pause", "wait 0.1");
         Assert.True(audio.isPlaying);
         Assert.False((bool)e.started);
         Host.Wait(2.9f);
@@ -168,9 +167,7 @@ public class SchoolTests
         Assert.Equal(Color.black, RenderSettings.ambientLight);
 
         Game.Do("move Player 0 0 -10", "click PowerGenerator");
-        Time.timeScale = 0f;
-        Game.Do("move Player 0 0 0", "click PowerGenerator");
-        Time.timeScale = 1f;
+        Game.Do("key Pause", "move Player 0 0 0", "click PowerGenerator", "key Pause");
         Assert.True(power.PoweredDown);
         Game.Do("click PowerGenerator");
         Assert.False(power.PoweredDown);
