@@ -199,7 +199,8 @@ public static partial class Scenes
 
         GameObject baldi = Obj("Baldi", x: 0, z: -60, active: false);
         Box<BoxCollider>(baldi, 2, 6, true);
-        baldi.AddComponent<NavMeshAgent>();
+        baldi.AddComponent<NavMeshAgent>().speed = 15f;
+        baldi.AddComponent<BaldiScript>();
         GameObject camera = Obj("Main Camera");
         camera.tag = "MainCamera";
         camera.AddComponent<Camera>();

@@ -14,6 +14,7 @@ public class BaldiScript : MonoBehaviour
     public float JuiceTime;
     public bool AppleEating;
 
+    public Transform player;
     public Transform IvyTeleportPlace;
     public Transform BaldiPartyStandPlace;
 
@@ -48,6 +49,17 @@ public class BaldiScript : MonoBehaviour
         // Once he reaches what he heard, any sound counts again.
         if ((transform.position - agent.destination).magnitude <= 0f)
         {
+            currentPriority = 0f;
+        }
+    }
+
+    void FixedUpdate()
+    {
+        // He chases the player on sight, as TEXE does; then any sound counts again.
+        Vector3 direction = player.position - transform.position;
+        if (Physics.Raycast(transform.position + Vector3.up * 2f, direction, out RaycastHit hit, Mathf.Infinity, 3, QueryTriggerInteraction.Ignore) && hit.transform.tag == "Player")
+        {
+            agent.SetDestination(player.position);
             currentPriority = 0f;
         }
     }

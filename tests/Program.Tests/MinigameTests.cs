@@ -48,13 +48,13 @@ public class MinigameTests
     }
 
     [Fact]
-    public void TheReleasedChaserCatchesThePlayer()
+    public void TheReleasedChaserComesToThePlayerInHisViewAndCatchesHim()
     {
         Game.Start("AppleControlMinigame");
-        Game.Do("wait 55.1", "move Baldi 0 0 30", "wait 1");
-        Assert.False(Player.gameOver);
-        Game.Do("move Baldi 0 0 0", "wait 0.05");
-        Assert.Equal("MainMenu", Game.Scene);
+        Game.Do("wait 55.1");
+        Assert.Equal(Game.At("Player"), Game.Get<UnityEngine.AI.NavMeshAgent>("Baldi").destination);
+        Assert.Equal("AppleControlMinigame", Game.Scene);
+        Assert.True(Game.Until(() => Game.Scene == "MainMenu", 5f));
     }
 
     [Fact]
