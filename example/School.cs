@@ -60,10 +60,13 @@ public static partial class Scenes
         GameObject player = Obj("Player");
         player.tag = "Player";
         Box<BoxCollider>(player, 1, 6, false);
+        player.AddComponent<Rigidbody>();
         GameObject camera = Obj("Main Camera", player);
         camera.tag = "MainCamera";
         camera.AddComponent<Camera>();
         PlayerScript ps = player.AddComponent<PlayerScript>();
+        (ps.walkSpeed, ps.runSpeed, ps.maxStamina, ps.staminaRate) = (10f, 16f, 100f, 10f);
+        ps.staminaBar = Obj("StaminaBar").AddComponent<Slider>();
         ps.jumpRopeScreen = Obj("JumpRopeScreen", active: false);
         ps.Alarm = Obj("Alarm", x: -100, z: 8).AddComponent<AudioSource>();
         ps.Alarm.clip = Clip("Alarm", 30f);

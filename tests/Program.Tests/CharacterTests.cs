@@ -37,9 +37,14 @@ public class CharacterTests
         School("Billy", "Principal of the Thing");
         var billy = Game.Get<BillyScript>("Billy");
         var principal = Game.Get<PrincipalScript>("Principal of the Thing");
-        principal.angry = true;
-        Player.guiltType = "running";
-        Host.Wait(0.1f);
+        Game.Do("move Player 0 0 -30", "axis Forward 1", "wait 0.5");
+        Assert.InRange(Game.At("Player").z, -25.5f, -24.5f);
+        Assert.False(principal.angry);
+        Game.Do("axis Run 1", "wait 0.5", "axis Forward 0", "axis Run 0");
+        Assert.InRange(Game.At("Player").z, -17.5f, -16.5f);
+        Assert.InRange(Game.Get<UnityEngine.UI.Slider>("StaminaBar").value, 94.5f, 95.5f);
+        Assert.True(principal.angry);
+        Assert.Equal("running", Player.guiltType);
         Assert.True(billy.targeting);
         Assert.Equal(billy.Wink, billy.spriteR.sprite);
         Assert.True(Game.Until(() => !principal.angry, 10f));

@@ -10,6 +10,7 @@ static class Game
     {
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1f;
+        foreach (string axis in new[] { "Forward", "Strafe", "Run", "Look Behind" }) Input.SetAxis(axis, 0f);
         Host.Load(scene);
     }
 
