@@ -120,7 +120,8 @@ public static partial class Scenes
         principal.AddComponent<PrincipalScript>();
         GameObject sweep = Character("Gotta Sweep", 40, -40);
         sweep.GetComponent<Collider>().isTrigger = false;
-        sweep.AddComponent<SweepScript>();
+        SweepScript sweeping = sweep.AddComponent<SweepScript>();
+        (sweeping.waitTime, sweeping.activeTime) = (30f, 20f);
         Character("Playtime", -40, 0).AddComponent<PlaytimeScript>();
         Character("Arts and Crafters", 40, 0).AddComponent<CraftersScript>();
         Character("Wallace Garman", -40, -40).AddComponent<WallaceGarmanScript>();

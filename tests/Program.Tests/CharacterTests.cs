@@ -237,13 +237,24 @@ public class CharacterTests
         School("Logan", "Gotta Sweep");
         var logan = Game.Get<LoganScript>("Logan");
         var sweep = Game.Get<SweepScript>("Gotta Sweep");
-        sweep.active = true;
-        Host.Wait(0.1f);
+        Vector3 home = Game.At("Gotta Sweep");
+        Host.Wait(sweep.waitTime - 0.1f);
+        Assert.DoesNotContain(Host.All(), g => g.tag == "GottaSweepPuddle");
+        Host.Wait(0.2f);
+        Assert.True(sweep.active);
         Assert.Single(Host.All(), g => g.tag == "GottaSweepPuddle" && g.activeInHierarchy);
         Assert.Equal(logan.Whistle, logan.spriteR.sprite);
         Host.Wait(7f);
         Assert.Equal(logan.Idle, logan.spriteR.sprite);
         Assert.Single(Host.All(), g => g.tag == "GottaSweepPuddle");
+        Assert.NotEqual(home, Game.At("Gotta Sweep"));
+
+        // He goes home inactive, and his next activation spills the next puddle.
+        Host.Wait(sweep.activeTime - 7f);
+        Assert.False(sweep.active);
+        Assert.Equal(home, Agent("Gotta Sweep").destination);
+        Host.Wait(sweep.waitTime + 1f);
+        Assert.Equal(2, Host.All().Count(g => g.tag == "GottaSweepPuddle"));
 
         sweep.Snapped = true;
         Game.Do($"move Logan {Game.At("Gotta Sweep").x + 10} 0 {Game.At("Gotta Sweep").z}", "wait 0.1");
