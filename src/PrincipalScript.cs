@@ -8,7 +8,6 @@ public class PrincipalScript : MonoBehaviour
     public bool angry;
     public bool billySeen;
 
-    public Transform player;
     public PlayerScript playerScript;
     public Transform PrincipalPartyStandPlace;
 
@@ -20,7 +19,7 @@ public class PrincipalScript : MonoBehaviour
     void FixedUpdate()
     {
         // A guilty player in his sight makes him angry; Billy's catch calms him again.
-        Vector3 direction = player.position - transform.position;
+        Vector3 direction = playerScript.transform.position - transform.position;
         if (Physics.Raycast(transform.position + Vector3.up * 2f, direction, out RaycastHit hit, Mathf.Infinity, 3, QueryTriggerInteraction.Ignore) && hit.transform.tag == "Player" & playerScript.guilt > 0)
         {
             angry = true;
