@@ -74,7 +74,7 @@ public class DeliahDazzleScript : MonoBehaviour
 		// The ray starts 2 units up, and mask 3 tests only layers 0 and 1. Triggers count, so the
 		// player's trigger collider can be hit. It chases only a visible, uncloaked player with
 		// shiny items, and only while not scared.
-		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, vector, out raycastHit, float.PositiveInfinity, 3, QueryTriggerInteraction.Collide) & raycastHit.transform.tag == "Player" & !this.ps.InvisCloakOn & !this.Scared && this.ps.hasShinyItems)
+		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, vector, out raycastHit, float.PositiveInfinity, 3, QueryTriggerInteraction.Collide) && raycastHit.transform.tag == "Player" & !this.ps.InvisCloakOn & !this.Scared && this.ps.hasShinyItems)
 		{
 			this.TargetPlayer();
 			if (!this.WantsItem)
@@ -93,7 +93,7 @@ public class DeliahDazzleScript : MonoBehaviour
 		vector = this.FrankT.position - base.transform.position;
 		// Each of these three checks scares it for 5 seconds, only if it is neither already scared
 		// nor chasing for an item.
-		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, vector, out raycastHit, float.PositiveInfinity, 3) & raycastHit.transform.name == "Frank" & !this.WantsItem && this.FrankT.GetComponent<FrankScript>().frankGuilt <= 2f & this.FrankT.GetComponent<FrankScript>().ready & !this.Scared)
+		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, vector, out raycastHit, float.PositiveInfinity, 3) && raycastHit.transform.name == "Frank" & !this.WantsItem && this.FrankT.GetComponent<FrankScript>().frankGuilt <= 2f & this.FrankT.GetComponent<FrankScript>().ready & !this.Scared)
 		{
 			this.Scared = true;
 			this.ScaredTimer = 5f;
@@ -101,7 +101,7 @@ public class DeliahDazzleScript : MonoBehaviour
 			this.audioDevice.PlayOneShot(this.audScared[num2]);
 		}
 		vector = this.Sweep.position - base.transform.position;
-		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, vector, out raycastHit, float.PositiveInfinity, 3) & raycastHit.transform.name == "Gotta Sweep" & !this.WantsItem && this.Sweep.GetComponent<SweepScript>().BrokenTime >= 17.5f & this.Sweep.GetComponent<SweepScript>().Snapped & !this.Scared)
+		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, vector, out raycastHit, float.PositiveInfinity, 3) && raycastHit.transform.name == "Gotta Sweep" & !this.WantsItem && this.Sweep.GetComponent<SweepScript>().BrokenTime >= 17.5f & this.Sweep.GetComponent<SweepScript>().Snapped & !this.Scared)
 		{
 			this.Scared = true;
 			this.ScaredTimer = 5f;
@@ -109,7 +109,7 @@ public class DeliahDazzleScript : MonoBehaviour
 			this.audioDevice.PlayOneShot(this.audScared[num3]);
 		}
 		vector = this.JasperT.position - base.transform.position;
-		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, vector, out raycastHit, float.PositiveInfinity, 3) & raycastHit.transform.name == "Jasper" & !this.WantsItem && this.JasperT.GetComponent<JasperScript>().BlindTimer >= 28f & this.JasperT.GetComponent<JasperScript>().PepperSprayed & !this.Scared)
+		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, vector, out raycastHit, float.PositiveInfinity, 3) && raycastHit.transform.name == "Jasper" & !this.WantsItem && this.JasperT.GetComponent<JasperScript>().BlindTimer >= 28f & this.JasperT.GetComponent<JasperScript>().PepperSprayed & !this.Scared)
 		{
 			this.Scared = true;
 			this.ScaredTimer = 5f;
@@ -119,7 +119,7 @@ public class DeliahDazzleScript : MonoBehaviour
 		vector = this.playerT.position - base.transform.position;
 		// The arrival line plays once when a scared, timer-expired character first sees the
 		// player. Losing sight resets it.
-		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, vector, out raycastHit, float.PositiveInfinity, 3, QueryTriggerInteraction.Collide) & raycastHit.transform.tag == "Player" & !this.ps.InvisCloakOn & this.Scared & this.ScaredTimer <= 0f)
+		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, vector, out raycastHit, float.PositiveInfinity, 3, QueryTriggerInteraction.Collide) && raycastHit.transform.tag == "Player" & !this.ps.InvisCloakOn & this.Scared & this.ScaredTimer <= 0f)
 		{
 			if (!this.seesPlayer)
 			{

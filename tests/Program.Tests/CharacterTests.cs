@@ -80,7 +80,12 @@ public class CharacterTests
         Gc.CollectItem(5);
         Game.Near("Delilah Dazzle", 10, 0);
         Assert.True(Game.Until(() => delilah.WantsItem, 1f));
-        Assert.True(Game.Until(() => Gc.item[0] == 0, 5f));
+        // She walks onto the player, who stands still, where her sight ray hits nothing, and then walks on.
+        Assert.DoesNotContain("DeliahDazzleScript", Game.Printed(() =>
+        {
+            Assert.True(Game.Until(() => Gc.item[0] == 0, 5f));
+            Assert.True(Game.Until(() => Game.Distance("Delilah Dazzle", "Player") > 5f, 5f));
+        }));
         Assert.Equal(new[] { 0, 5, 0, 0, 0 }, Gc.item);
         Assert.Equal(delilah.audTakeit, Played("Delilah Dazzle"));
         Assert.False(delilah.WantsItem);
