@@ -74,7 +74,7 @@ public class BillyScript : MonoBehaviour
         // Layer mask 3 means layers 0 and 1, and trigger colliders are ignored. The ray starts 2
         // units up and must hit the principal first, so walls block it. & binds tighter than &&,
         // so every condition must hold.
-        if (Physics.Raycast(transform.position + (Vector3.up * 2), direction, out hit, Mathf.Infinity, 3, QueryTriggerInteraction.Ignore) && hit.transform.name == "Principal of the Thing" & playerScript.guiltType == "running" & priScript.angry)
+        if (Physics.Raycast(transform.position + (Vector3.up * 2), direction, out hit, Mathf.Infinity, 3, QueryTriggerInteraction.Ignore) && hit.transform.name == "Principal of the Thing" & playerScript.guiltType == "running" & priScript.angry & !(detentionTime > 0f))
             {
                 TargetPrincipal();
             }

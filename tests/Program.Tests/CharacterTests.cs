@@ -51,6 +51,11 @@ public class CharacterTests
         Assert.InRange(billy.detentionTime, 14f, 15f);
         Assert.Equal((0f, -100f), (Game.At("Billy").x, Game.At("Billy").z));
         Assert.True(Agent("Billy").isStopped);
+        // Running again in the principal's view angers him, but Billy sits out his detention.
+        Game.Do("axis Forward 1", "axis Run 1", "wait 0.5", "axis Forward 0", "axis Run 0");
+        Assert.True(principal.angry);
+        Host.Wait(5f);
+        Assert.Equal((0f, -100f), (Game.At("Billy").x, Game.At("Billy").z));
     }
 
     [Fact]
