@@ -31,13 +31,17 @@ public class GameControllerScript : MonoBehaviour
 
     void Update()
     {
-        // The "Pause" button stops game time and all sound; the next press lets both go on.
+        // The "Pause" button stops game time; the next press lets it go on.
         if (Input.GetButtonDown("Pause"))
         {
-            bool pausing = Time.timeScale != 0f;
-            Time.timeScale = pausing ? 0f : 1f;
-            AudioListener.pause = pausing;
+            Time.timeScale = Time.timeScale != 0f ? 0f : 1f;
         }
+    }
+
+    void LateUpdate()
+    {
+        // All sound follows the time scale once every script's Update has seen it.
+        AudioListener.pause = Time.timeScale == 0f;
     }
 
     /// <summary>

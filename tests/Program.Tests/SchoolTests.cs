@@ -67,6 +67,9 @@ public class SchoolTests
         Assert.True(Game.Active("Flood"));
         Assert.True(flood.Flooded.GetBool("FloodRise"));
         Assert.Equal(flood.FloodIntro, flood.audioDevice.clip);
+        // A pause and resume during the intro lets the intro play on.
+        Game.Do("key Pause", "wait 0.1", "key Pause", "wait 0.1");
+        Assert.Equal((flood.FloodIntro, true), (flood.audioDevice.clip, flood.audioDevice.isPlaying));
         Host.Wait(1.5f);
         Assert.Equal((flood.FloodLoop, true), (flood.audioDevice.clip, flood.audioDevice.loop));
         Assert.Equal(Time.time * 0.05f, Game.Get<MeshRenderer>("Flood").material.GetTextureOffset("_MainTex").y, 3);
