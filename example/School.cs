@@ -20,7 +20,8 @@ public static partial class Scenes
     {
         GameObject g = Obj(name, x: x, z: z, active: active);
         Box<BoxCollider>(g, 2, 6, true);
-        g.AddComponent<NavMeshAgent>().speed = 15f;
+        NavMeshAgent agent = g.AddComponent<NavMeshAgent>();
+        (agent.speed, agent.baseOffset) = (15f, 1f);
         g.AddComponent<AudioSource>();
         g.AddComponent<SpriteRenderer>();
         g.AddComponent<Animator>();

@@ -47,8 +47,8 @@ public class ABMScript : MonoBehaviour
             HasPlayed = true;
             }
         }
-        // The alarm stops only when the position exactly equals the destination, height included.
-        if(((transform.position - NavAgent.destination).magnitude <= 0f) & ps.Alarm.isPlaying){
+        // The alarm stops once he is within 5 units of the destination, height included.
+        if(((transform.position - NavAgent.destination).magnitude <= 5f) & ps.Alarm.isPlaying){
             ps.Alarm.Stop();
             Audio.PlayOneShot(audTurnedOff);
             HasPlayed = false;

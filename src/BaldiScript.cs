@@ -47,7 +47,7 @@ public class BaldiScript : MonoBehaviour
         }
 
         // Once he reaches what he heard, any sound counts again.
-        if ((transform.position - agent.destination).magnitude <= 0f)
+        if ((transform.position - agent.destination).magnitude <= 5f)
         {
             currentPriority = 0f;
         }

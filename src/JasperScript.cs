@@ -59,7 +59,7 @@ public class JasperScript : MonoBehaviour
 
         // Drop-off: detention is locked for 15 s, he heads home, and the player is placed 4 units
         // above DetentionPos.
-        if((transform.position - agent.destination).magnitude <= 0f & caughtPlayer)
+        if((transform.position - agent.destination).magnitude <= 5f & caughtPlayer)
         {
             caughtPlayer = false;
             DetentionDoor.LockDoor(15f);

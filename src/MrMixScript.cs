@@ -151,7 +151,7 @@ public class MrMixScript : MonoBehaviour
             playerT.position = transform.position + new Vector3(1, 4, 1);
             agent.SetDestination(CauldronPos.position);
         }
-        if ((transform.position - agent.destination).magnitude <= 0 & Phase5 == true & StartingPhase5 == true)
+        if ((transform.position - agent.destination).magnitude <= 5f & dieTimer <= 0f & Phase5 == true & StartingPhase5 == true)
         {
             dieTimer = 3f;
         }

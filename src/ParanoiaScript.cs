@@ -55,7 +55,7 @@ public class ParanoiaScript : MonoBehaviour
 
     void Update()
     {
-        if (standCool >= 0 & (transform.position - NavAgent.destination).magnitude <= 0 & !wallaceGarmanScript.GivenMapBack)
+        if (standCool >= 0 & (transform.position - NavAgent.destination).magnitude <= 5f & !wallaceGarmanScript.GivenMapBack)
         {
             standCool += 1f * Time.deltaTime;
         }

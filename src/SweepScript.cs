@@ -54,7 +54,7 @@ public class SweepScript : MonoBehaviour
         }
 
         // While active, each arrival sends him somewhere new.
-        if (active & !PartyEvent.started && (transform.position - agent.destination).magnitude <= 0f)
+        if (active & !PartyEvent.started && (transform.position - agent.destination).magnitude <= 5f)
         {
             Wander();
         }

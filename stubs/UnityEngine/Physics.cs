@@ -127,13 +127,14 @@ namespace UnityEngine
 
 namespace UnityEngine.AI
 {
-    /// <summary>Walks straight to its destination at <c>speed</c>, arriving exactly on the point.</summary>
+    /// <summary>Walks straight to its destination at <c>speed</c>, its pivot arriving <c>baseOffset</c> above the point.</summary>
     public class NavMeshAgent : Behaviour
     {
         Vector3 target;
         bool hasTarget;
 
         public float speed { get; set; } = 3.5f;
+        public float baseOffset { get; set; }
         public bool isStopped { get; set; }
         public Vector3 velocity { get; private set; }
 
@@ -148,7 +149,7 @@ namespace UnityEngine.AI
 
         public bool Warp(Vector3 point)
         {
-            transform.position = point;
+            transform.position = point + Vector3.up * baseOffset;
             hasTarget = false;
             velocity = Vector3.zero;
             return true;
@@ -159,9 +160,9 @@ namespace UnityEngine.AI
             Vector3 from = transform.position;
             if (enabled && hasTarget && !isStopped)
             {
-                Vector3 way = target - from;
+                Vector3 end = target + Vector3.up * baseOffset, way = end - from;
                 float step = speed * dt;
-                transform.position = way.magnitude <= step ? target : from + way.normalized * step;
+                transform.position = way.magnitude <= step ? end : from + way.normalized * step;
             }
             velocity = (transform.position - from) / dt;
         }

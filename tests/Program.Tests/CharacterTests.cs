@@ -27,7 +27,7 @@ public class CharacterTests
         Assert.Equal(Game.At("Alarm"), Agent("ABM").destination);
         Assert.Equal(abm.audAnnoyed, Played("ABM"));
         Assert.True(Game.Until(() => !Player.Alarm.isPlaying, 15f));
-        Assert.Equal(Game.At("Alarm"), Game.At("ABM"));
+        Assert.InRange(Game.Distance("Alarm", "ABM"), 1f, 5f);
         Assert.Equal(abm.audTurnedOff, Played("ABM"));
     }
 
@@ -370,7 +370,7 @@ public class CharacterTests
         Assert.Equal((nice.chaseTheme, true), (nice.audioDevice.clip, nice.audioDevice.loop));
         // Standing on the player, his sight ray hits nothing.
         Assert.DoesNotContain("MrNiceGuyScript", Game.Printed(() => Host.Wait(3f)));
-        Assert.Equal(Game.At("Player"), Game.At("Mr Nice Guy"));
+        Assert.Equal(Game.At("Player") + Vector3.up, Game.At("Mr Nice Guy"));
     }
 
     [Fact]
@@ -399,6 +399,9 @@ public class CharacterTests
     {
         School("Paranoia");
         var paranoia = Game.Get<ParanoiaScript>("Paranoia");
+        // Out of sight, he stands 15 s at each hallway he walks to.
+        Assert.True(Game.Until(() => paranoia.standCool >= 14f, 40f));
+        Assert.True(Game.Until(() => paranoia.standCool < 1f, 2f));
         Game.Near("Paranoia", 10, 0);
         Assert.True(Game.Until(() => paranoia.MapStolen, 3f));
         Assert.False(Game.Active("MiniMap"));
@@ -611,7 +614,7 @@ public class CharacterTests
         baldi.Hear(c, 9f);
         Assert.Equal(b, Agent("Baldi").destination);
         Host.Wait(5.1f);
-        Assert.Equal(b, Game.At("Baldi"));
+        Assert.Equal(b + Vector3.up, Game.At("Baldi"));
         baldi.Hear(c, 1f);
         Assert.Equal(c, Agent("Baldi").destination);
     }

@@ -119,7 +119,7 @@ public class SchoolTests
     {
         var call = (CallingMrNastyGuyEvent)StartEvent("CallingMrNastyGuyEvent");
         Assert.True(Game.Active("Mr. Nasty Guy"));
-        Assert.Contains(Host.Find("Mr. Nasty Guy").transform.position, Game.Get<AILocationSelectorScript>("AILocationSelector").hallwayLocation.Select(h => h.position));
+        Assert.Contains(Host.Find("Mr. Nasty Guy").transform.position, Game.Get<AILocationSelectorScript>("AILocationSelector").hallwayLocation.Select(h => h.position + Vector3.up));
         EndEvent(call);
         Assert.False(Game.Active("Mr. Nasty Guy"));
     }
