@@ -210,6 +210,7 @@ public class FrankScript : MonoBehaviour
         {
             AIL.GetNewTargetHallway();
             FrankNav.Warp(AITransform.position);
+            playerP = player.position - transform.position;
         }     
         
     }

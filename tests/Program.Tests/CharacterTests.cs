@@ -148,6 +148,13 @@ public class CharacterTests
         Host.Wait(frank.waitTimer + 0.1f);
         Assert.False(frank.ready);
         Assert.Equal(frank.normal, frank.spriteR.sprite);
+        // Between two hallways that both see the player, a respawn still never lands in view.
+        Game.Do("move Player 59.75 0 24.75");
+        for (int i = 0; i < 200; i++)
+        {
+            frank.spawnpoint();
+            Assert.True(Game.Distance("Frank", "Player") > 30f);
+        }
     }
 
     [Fact]
