@@ -53,9 +53,11 @@ public class RUSTLabyrinthDoor : MonoBehaviour
             bDoorOpen = false;
             inside.sharedMaterial = closed;
             outside.sharedMaterial = closed;
-            // The door sounds only play while silentOpens is 0 or less.
+            // The door sounds only play while silentOpens is 0 or less; each silent close counts one down.
             if (silentOpens <= 0)
                 myAudio.PlayOneShot(doorClose, 1f);
+            else
+                silentOpens--;
         }
 
         // Clicks are ignored while the game is paused, which means timeScale is 0.

@@ -236,11 +236,17 @@ public class SchoolTests
 
         Assert.Equal(door.doorClose, Game.Get<AudioSource>("RUSTLabyrinthDoor").lastPlayed);
 
+        // Silenced, it opens and closes four times without a sound, then sounds again.
         door.SilenceDoor();
+        for (int i = 0; i < 4; i++)
+        {
+            Game.Do("click DoorTrigger");
+            Assert.True(door.bDoorOpen);
+            Game.Do("wait 3.1");
+            Assert.Equal(door.doorClose, Game.Get<AudioSource>("RUSTLabyrinthDoor").lastPlayed);
+        }
         Game.Do("click DoorTrigger");
-        Assert.True(door.bDoorOpen);
-        Game.Do("wait 3.1");
-        Assert.Equal(door.doorClose, Game.Get<AudioSource>("RUSTLabyrinthDoor").lastPlayed);
+        Assert.Equal(door.doorOpen, Game.Get<AudioSource>("RUSTLabyrinthDoor").lastPlayed);
     }
 
     [Fact]
