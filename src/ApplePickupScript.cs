@@ -20,9 +20,9 @@ public class ApplePickupScript : MonoBehaviour
             RaycastHit hit;
             if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit))
             {
-                // Range is measured between the player and this script's own object, not the
-                // clicked hit. It must be under 10 units.
-                if (hit.transform.name == "Pickup_Apple" & Vector3.Distance(player.position, transform.position) < 10f)
+                // Range is measured between the player and the clicked apple. It must be under 10
+                // units.
+                if (hit.transform.name == "Pickup_Apple" & Vector3.Distance(player.position, hit.transform.position) < 10f)
                 {
                     // Deactivating the apple removes its collider from later raycasts, so each
                     // apple counts once.

@@ -29,7 +29,8 @@ public class MinigameTests
     public void AnAppleCountsOnceWhenClickedWithinTenUnits()
     {
         Game.Start("AppleControlMinigame");
-        Game.Do("move Player -30 0 0", "wait 0.02", "click Pickup_Apple");
+        // Standing by another apple, the first one in the row is still too far away.
+        Game.Do("move Player 60 0 0", "wait 0.02", "click Pickup_Apple");
         Assert.Equal(0, Apples.Apples);
         Game.Do("move Player 0 0 0", "wait 0.02", "click Pickup_Apple");
         Assert.Equal(1, Apples.Apples);
