@@ -46,7 +46,6 @@ public static partial class Scenes
         Wall("Wall (1)", 0, -300, 600, 1);
         Wall("Wall (2)", 300, 0, 1, 600);
         Wall("Wall", -300, 0, 1, 600);
-        Wall("Floor", 0, 0, 600, 600).transform.position = new Vector3(0, -30, 0);
         Wall("Wall", 0, 12, 24, 1);
         Wall("Wall", 0, -12, 24, 1);
         Wall("Wall", 12, 0, 1, 24);

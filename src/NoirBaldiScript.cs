@@ -51,7 +51,7 @@ public class NoirBaldiScript : MonoBehaviour
     {
         Vector3 PlayerPosAscending = player.transform.position - transform.position;
         RaycastHit hit;
-        if (Physics.Raycast(transform.position + Vector3.up * 2f, PlayerPosAscending, out hit, Mathf.Infinity, 3, QueryTriggerInteraction.Ignore) & hit.transform.tag == "Player" & Disappeared == false & NBSpriteImage.isVisible == true)
+        if (Physics.Raycast(transform.position + Vector3.up * 2f, PlayerPosAscending, out hit, Mathf.Infinity, 3, QueryTriggerInteraction.Ignore) && hit.transform.tag == "Player" & Disappeared == false & NBSpriteImage.isVisible == true)
         {
             // In FixedUpdate, deltaTime is the fixed step, so this sums the seconds of a clear ray
             // while his sprite is rendered.

@@ -399,6 +399,9 @@ public class CharacterTests
         Host.Wait(0.1f);
         Assert.True(noir.Disappeared);
         Assert.True(Game.Get<PGScript>("PowerGenerator").PoweredDown);
+        // Standing on him, his sight ray hits nothing.
+        Game.Near("Noir Baldi", 0, 0);
+        Assert.DoesNotContain("NoirBaldiScript", Game.Printed(() => Host.Wait(0.1f)));
     }
 
     [Fact]
