@@ -98,7 +98,7 @@ public class LoganScript : MonoBehaviour
         // stacking.
         if (Physics.Raycast(transform.position + Vector3.up * 2f, Direction, out hit, Mathf.Infinity, 3, QueryTriggerInteraction.Ignore) && hit.transform.name == "Gotta Sweep" & GottaSweepScript.Snapped & !audioDevice.isPlaying)
         {
-            int rand = Random.Range(0, 2);
+            int rand = Random.Range(0, 3);
             audioDevice.PlayOneShot(audWince[rand]);
         }
 

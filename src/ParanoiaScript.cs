@@ -72,11 +72,12 @@ public class ParanoiaScript : MonoBehaviour
             coolDown -= 1f * Time.deltaTime;
         }
 
-        // This runs every frame, so it overrides the speeds set in Wander and TargetPlayer.
+        // This runs every frame, so it overrides the speeds set in Wander, but not the chase speed
+        // set in TargetPlayer.
         if (FloodEvent.started & !PlayerSpotted)
         {
             NavAgent.speed = 6.5f;
-        } else
+        } else if (!PlayerSpotted)
         {
             NavAgent.speed = 13f;
         }

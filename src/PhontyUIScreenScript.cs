@@ -38,7 +38,7 @@ public class PhontyUIScreenScript : MonoBehaviour
         {
             On = false;
         }
-        if (!On)
+        else
         {
             CrankAnim.ResetTrigger("TurnRight");
             CrankAnim.SetTrigger("TurnLeft");

@@ -41,12 +41,12 @@ public class SlappyMcBelterzScript : MonoBehaviour
 		}
 
 		// Flood lowers roaming speed from 25 to 19. This runs every frame, after any speed set by
-		// Wander or TargetPlayer.
+		// Wander, and leaves the chase speed set by TargetPlayer.
 		if (FloodEvent.started == true & playerSpotted == false)
 		{
 			agent.speed = 19f;
 		}
-		else
+		else if (playerSpotted == false)
 		{
 			agent.speed = 25f;
 
