@@ -409,9 +409,11 @@ public class CharacterTests
     {
         School("Paranoia");
         var paranoia = Game.Get<ParanoiaScript>("Paranoia");
-        // Out of sight, he stands 15 s at each hallway he walks to.
+        // Not seeing the cloaked player, he stands 15 s at each hallway he walks to.
+        Player.InvisCloakOn = true;
         Assert.True(Game.Until(() => paranoia.standCool >= 14f, 40f));
         Assert.True(Game.Until(() => paranoia.standCool < 1f, 2f));
+        Player.InvisCloakOn = false;
         Game.Near("Paranoia", 10, 0);
         Assert.True(Game.Until(() => paranoia.MapStolen, 3f));
         Assert.False(Game.Active("MiniMap"));
