@@ -69,20 +69,19 @@ public class DeliahDazzleScript : MonoBehaviour
 
 	private void FixedUpdate()
 	{
-		Vector3 vector = this.playerT.position - base.transform.position;
+		Vector3 direction = this.playerT.position - base.transform.position;
 		RaycastHit raycastHit;
 		// The ray starts 2 units up, and mask 3 tests only layers 0 and 1. Triggers count, so the
 		// player's trigger collider can be hit. It chases only a visible, uncloaked player with
 		// shiny items, and only while not scared.
-		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, vector, out raycastHit, float.PositiveInfinity, 3, QueryTriggerInteraction.Collide) && raycastHit.transform.tag == "Player" & !this.ps.InvisCloakOn & !this.Scared && this.ps.hasShinyItems)
+		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, direction, out raycastHit, float.PositiveInfinity, 3, QueryTriggerInteraction.Collide) && raycastHit.transform.tag == "Player" & !this.ps.InvisCloakOn & !this.Scared && this.ps.hasShinyItems)
 		{
 			this.TargetPlayer();
 			if (!this.WantsItem)
 			{
 				// The int overload excludes the upper bound, giving 0 or 1 for the two-clip
 				// arrays. The line plays once per chase because WantsItem is then set.
-				int num = UnityEngine.Random.Range(0, 2);
-				this.audioDevice.PlayOneShot(this.audWantItem[num]);
+				this.audioDevice.PlayOneShot(this.audWantItem[UnityEngine.Random.Range(0, 2)]);
 				this.WantsItem = true;
 			}
 		}
@@ -90,36 +89,33 @@ public class DeliahDazzleScript : MonoBehaviour
 		{
 			this.Wander();
 		}
-		vector = this.FrankT.position - base.transform.position;
+		direction = this.FrankT.position - base.transform.position;
 		// Each of these three checks scares it for 5 seconds, only if it is neither already scared
 		// nor chasing for an item.
-		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, vector, out raycastHit, float.PositiveInfinity, 3) && raycastHit.transform.name == "Frank" & !this.WantsItem && this.FrankT.GetComponent<FrankScript>().frankGuilt <= 2f & this.FrankT.GetComponent<FrankScript>().ready & !this.Scared)
+		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, direction, out raycastHit, float.PositiveInfinity, 3) && raycastHit.transform.name == "Frank" & !this.WantsItem && this.FrankT.GetComponent<FrankScript>().frankGuilt <= 2f & this.FrankT.GetComponent<FrankScript>().ready & !this.Scared)
 		{
 			this.Scared = true;
 			this.ScaredTimer = 5f;
-			int num2 = UnityEngine.Random.Range(0, 2);
-			this.audioDevice.PlayOneShot(this.audScared[num2]);
+			this.audioDevice.PlayOneShot(this.audScared[UnityEngine.Random.Range(0, 2)]);
 		}
-		vector = this.Sweep.position - base.transform.position;
-		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, vector, out raycastHit, float.PositiveInfinity, 3) && raycastHit.transform.name == "Gotta Sweep" & !this.WantsItem && this.Sweep.GetComponent<SweepScript>().BrokenTime >= 17.5f & this.Sweep.GetComponent<SweepScript>().Snapped & !this.Scared)
+		direction = this.Sweep.position - base.transform.position;
+		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, direction, out raycastHit, float.PositiveInfinity, 3) && raycastHit.transform.name == "Gotta Sweep" & !this.WantsItem && this.Sweep.GetComponent<SweepScript>().BrokenTime >= 17.5f & this.Sweep.GetComponent<SweepScript>().Snapped & !this.Scared)
 		{
 			this.Scared = true;
 			this.ScaredTimer = 5f;
-			int num3 = UnityEngine.Random.Range(0, 2);
-			this.audioDevice.PlayOneShot(this.audScared[num3]);
+			this.audioDevice.PlayOneShot(this.audScared[UnityEngine.Random.Range(0, 2)]);
 		}
-		vector = this.JasperT.position - base.transform.position;
-		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, vector, out raycastHit, float.PositiveInfinity, 3) && raycastHit.transform.name == "Jasper" & !this.WantsItem && this.JasperT.GetComponent<JasperScript>().BlindTimer >= 28f & this.JasperT.GetComponent<JasperScript>().PepperSprayed & !this.Scared)
+		direction = this.JasperT.position - base.transform.position;
+		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, direction, out raycastHit, float.PositiveInfinity, 3) && raycastHit.transform.name == "Jasper" & !this.WantsItem && this.JasperT.GetComponent<JasperScript>().BlindTimer >= 28f & this.JasperT.GetComponent<JasperScript>().PepperSprayed & !this.Scared)
 		{
 			this.Scared = true;
 			this.ScaredTimer = 5f;
-			int num4 = UnityEngine.Random.Range(0, 2);
-			this.audioDevice.PlayOneShot(this.audScared[num4]);
+			this.audioDevice.PlayOneShot(this.audScared[UnityEngine.Random.Range(0, 2)]);
 		}
-		vector = this.playerT.position - base.transform.position;
+		direction = this.playerT.position - base.transform.position;
 		// The arrival line plays once when a scared, timer-expired character first sees the
 		// player. Losing sight resets it.
-		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, vector, out raycastHit, float.PositiveInfinity, 3, QueryTriggerInteraction.Collide) && raycastHit.transform.tag == "Player" & !this.ps.InvisCloakOn & this.Scared & this.ScaredTimer <= 0f)
+		if (Physics.Raycast(base.transform.position + Vector3.up * 2f, direction, out raycastHit, float.PositiveInfinity, 3, QueryTriggerInteraction.Collide) && raycastHit.transform.tag == "Player" & !this.ps.InvisCloakOn & this.Scared & this.ScaredTimer <= 0f)
 		{
 			if (!this.seesPlayer)
 			{
@@ -216,22 +212,22 @@ public class DeliahDazzleScript : MonoBehaviour
 		}
 		else
 		{
-			if (!(other.tag == "Player") || !this.Scared || this.ScaredTimer > 0f)
+			if (other.tag != "Player" || !this.Scared || this.ScaredTimer > 0f)
 			{
 				return;
 			}
 			// Rounding a float in 1 to 3 gives 1, 2 or 3 at roughly 25%, 50% and 25%, since 2
 			// covers 1.5 to 2.5.
-			int num = Mathf.RoundToInt(UnityEngine.Random.Range(1f, 3f));
-			if (num == 1f)
+			int gift = Mathf.RoundToInt(UnityEngine.Random.Range(1f, 3f));
+			if (gift == 1)
 			{
 				this.gc.CollectItem(13);
 			}
-			else if (num == 2f)
+			else if (gift == 2)
 			{
 				this.gc.CollectItem(15);
 			}
-			else if (num == 3f)
+			else if (gift == 3)
 			{
 				this.gc.CollectItem(16);
 			}
