@@ -13,9 +13,9 @@ public class DoggosWalkingSpriteScript : MonoBehaviour
 
 	private void Update()
 	{
-		// 57.29578 converts radians to degrees. The camera's bearing on the XZ plane is brought
-		// into 0 to 360 before the body's yaw is added.
-		this.angleF = Mathf.Atan2(this.cam.position.z - this.body.position.z, this.cam.position.x - this.body.position.x) * 57.29578f;
+		// The camera's bearing on the XZ plane is brought into 0 to 360 before the body's yaw is
+		// added.
+		this.angleF = Mathf.Atan2(this.cam.position.z - this.body.position.z, this.cam.position.x - this.body.position.x) * Mathf.Rad2Deg;
 		if (this.angleF < 0f)
 		{
 			this.angleF += 360f;
@@ -29,7 +29,7 @@ public class DoggosWalkingSpriteScript : MonoBehaviour
 		// approach 720 degrees, so more than one pass may be needed.
 		while (this.angle < 0 || this.angle >= 16)
 		{
-			this.angle += (int)(-16f * Mathf.Sign((float)this.angle));
+			this.angle += (int)(-16f * Mathf.Sign(this.angle));
 		}
 		// Each pair of sectors maps to one trigger. The other seven are reset so only one trigger
 		// is pending in the Animator.

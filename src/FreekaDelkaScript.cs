@@ -65,12 +65,12 @@ public class FreekaDelkaScript : MonoBehaviour
     {
 
         //Begin chase when the player is seen
-        Vector3 playerPos = GameObject.Find("Player").transform.position - transform.position;
+        Vector3 direction = GameObject.Find("Player").transform.position - transform.position;
         RaycastHit playerDetected;
 
         // Layer mask 3 covers layers 0 and 1. There is no distance limit, so any clear line of
         // sight to an uncloaked player starts the chase.
-        if (Physics.Raycast(transform.position + Vector3.up * 2f, playerPos, out playerDetected, Mathf.Infinity, 3, QueryTriggerInteraction.Ignore) && playerDetected.transform.tag == "Player" && ps.InvisCloakOn == false)
+        if (Physics.Raycast(transform.position + Vector3.up * 2f, direction, out playerDetected, Mathf.Infinity, 3, QueryTriggerInteraction.Ignore) && playerDetected.transform.tag == "Player" && ps.InvisCloakOn == false)
         {
             TargetPlayer();
             screwedUp = true;

@@ -93,10 +93,10 @@ public class MrNiceGuyScript : MonoBehaviour
 
     void FixedUpdate()
     {
-        Vector3 PlayerPosAscending = player.position - transform.position;
+        Vector3 direction = player.position - transform.position;
         RaycastHit hit;
         // Layer mask 3 covers layers 0 and 1. seesPlayer can be true only while angry.
-        if (Physics.Raycast(transform.position + Vector3.up * 2f, PlayerPosAscending, out hit, Mathf.Infinity, 3, QueryTriggerInteraction.Ignore) && hit.transform.tag == "Player" & Angry == true)
+        if (Physics.Raycast(transform.position + Vector3.up * 2f, direction, out hit, Mathf.Infinity, 3, QueryTriggerInteraction.Ignore) && hit.transform.tag == "Player" & Angry == true)
         {
             seesPlayer = true;
         }

@@ -49,9 +49,9 @@ public class NoirBaldiScript : MonoBehaviour
 
     void FixedUpdate()
     {
-        Vector3 PlayerPosAscending = player.transform.position - transform.position;
+        Vector3 direction = player.transform.position - transform.position;
         RaycastHit hit;
-        if (Physics.Raycast(transform.position + Vector3.up * 2f, PlayerPosAscending, out hit, Mathf.Infinity, 3, QueryTriggerInteraction.Ignore) && hit.transform.tag == "Player" & Disappeared == false & NBSpriteImage.isVisible == true)
+        if (Physics.Raycast(transform.position + Vector3.up * 2f, direction, out hit, Mathf.Infinity, 3, QueryTriggerInteraction.Ignore) && hit.transform.tag == "Player" & Disappeared == false & NBSpriteImage.isVisible == true)
         {
             // In FixedUpdate, deltaTime is the fixed step, so this sums the seconds of a clear ray
             // while his sprite is rendered.

@@ -208,7 +208,7 @@ public class TEXEScript : MonoBehaviour
 		TEXEAnimator.SetTrigger("DemonicThingOn");
 		// Integer Random.Range excludes the maximum, so this gives 30 to 34 whole seconds. The
 		// glitch loop starts after 5 of them.
-		timeToMove = Mathf.RoundToInt(UnityEngine.Random.Range(30, 35));
+		timeToMove = UnityEngine.Random.Range(30, 35);
 		DemonicDestablizerAttached = true;
 		agent.speed = 0f;
 		StartedGlitching = false;
