@@ -242,8 +242,8 @@ public class SchoolTests
         {
             Game.Do("click DoorTrigger");
             Assert.True(door.bDoorOpen);
-            Game.Do("wait 3.1");
             Assert.Equal(door.doorClose, Game.Get<AudioSource>("RUSTLabyrinthDoor").lastPlayed);
+            Game.Do("wait 3.1");
         }
         Game.Do("click DoorTrigger");
         Assert.Equal(door.doorOpen, Game.Get<AudioSource>("RUSTLabyrinthDoor").lastPlayed);
